@@ -1,0 +1,232 @@
+namespace IxdaFen {
+    using Microsoft.VisualBasic;
+    using Microsoft.VisualBasic.CompilerServices;
+    using System;
+    using System.IO;
+    using System.Net;
+    using System.Text;
+    using System.Windows.Forms;
+
+    public partial class frmMain : Form {
+
+        private void tsbUpload_Click(object sender, EventArgs e) {
+            if (!My.MyProject.Computer.Network.Ping(this.cMdl.ipep.Address.ToString())) {
+                MessageBox.Show((("The selected module (" + this.cMdl.ipep.Address.ToString()) + ") does NOT reply the Ping message.\r\nPlease check the module state or search your modules again."), "Ping Error", MessageBoxButtons.OK);
+            } else {
+                string FileName = "";
+                this.ofd.FileName = "";
+                this.ofd.ShowDialog();
+                FileName = this.ofd.FileName;
+                if (FileName.Length > 0) {
+                    this.fAllBuf = File.ReadAllBytes(FileName);
+                    string verify = Encoding.ASCII.GetString(this.fAllBuf, 0, 16);
+                    if (((verify.IndexOf("PRITEVO") >= 0) & (this.fAllBuf[16] == 3))) {
+                        this.fWlanLen = this.byteArrayToUint32(this.fAllBuf, 20, true);
+                        this.fApp0Len = this.byteArrayToUint32(this.fAllBuf, 24, true);
+                        this.fApp1Len = this.byteArrayToUint32(this.fAllBuf, 28, true);
+                        this.fAllLen = (((this.fWlanLen + this.fApp0Len) + this.fApp1Len) + 87);
+                        this.fWlanBuf = new byte[((this.fWlanLen - 1) + 1)];
+                        this.fApp0Buf = new byte[((this.fApp0Len - 1) + 1)];
+                        this.fApp1Buf = new byte[((this.fApp1Len - 1) + 1)];
+                        Array.ConstrainedCopy(this.fAllBuf, 0x20, this.fWlanBuf, 0, this.fWlanLen);
+                        Array.ConstrainedCopy(this.fAllBuf, (0x20 + this.fWlanLen), this.fApp0Buf, 0, this.fApp0Len);
+                        Array.ConstrainedCopy(this.fAllBuf, ((0x20 + this.fWlanLen) + this.fApp0Len), this.fApp1Buf, 0, this.fApp1Len);
+                        this.chkSumWlan = this.CalcChkSum(this.fWlanBuf);
+                        this.chkSumApp0 = this.CalcChkSum(this.fApp0Buf);
+                        this.chkSumApp1 = this.CalcChkSum(this.fApp1Buf);
+                        string scanApIp = this.GetSameSubnetIP(this.cMdl.ipep.Address.ToString());
+                        this.fState = "APP0";
+                        this.fCurLen = 0;
+                        this.isCpySeqSent = false;
+                        this.iUpLen = 0;
+                        if ((this.sckOTA == null))
+                        {
+                            this.sckOTA = new clsSckUDP();
+                            this.sckOTA.isBroadcast = false;
+                            this.sckOTA.Bind(6001);
+                        }
+                        this.isFirstData = true;
+                        this.iOffset = 0;
+                        this.cmdState = 29;
+                        this.tmrFw.Enabled = true;
+                        this.swFW.Reset();
+                        this.swFW.Start();
+                        this.stCnt = 0;
+                        FwUpload(scanApIp, 6001, 6001);
+                        SetTvNodeText(this.tv, this.sNd, (this.cMdl.network.mac + "(FW-UP-STARTED)"));
+                        this.HiHdr = default(HI_HDR);
+                        this.HiHdr.unknown = 5;
+                        this.HiHdr.cls = 0;
+                        this.HiHdr.reserved = 2;
+                        this.HiHdr.AddInfo = this.uint16tobytes(0, true);
+                        this.HiDownReq = default(HI_PARA_DOWN_REQ);
+                    } else {
+                        MessageBox.Show("Please select a correct firmware binary file for your BribeRo module!", "File Verfication Error", MessageBoxButtons.OK);
+                    }
+                }
+            }
+        }
+
+        private void tsbFactory_Click(object sender, EventArgs e) {
+            DialogResult dr = MessageBox.Show("Please note the selected module will restore factory settings.\r\nClick \'Yes\' to run this function, and click \'No\' to cancel.", "Factory reset", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if ((dr == DialogResult.Yes)) {
+                this.udpApScan = new clsSckUDP();
+                this.udpApScan.isBroadcast = false;
+                this.udpApScan.Bind(0);
+                this.udpApScan.RemoteEP = this.cMdl.ipep;
+                this.cmdState = 29;
+                this.tmrFw.Enabled = true;
+                this.swFW.Reset();
+                this.swFW.Start();
+                this.stCnt = 0;
+                string send_data = "at&f";
+                this.UdpUnicast(send_data, this.udpApScan);
+                this.clickedBtn = "factoryreset";
+                this.EnableToolStripButton(this.tsbFactory, false);
+            }
+        }
+
+        private void tsbPing_Click(object sender, EventArgs e) {
+            My.MyProject.Forms.frmPing.ShowDialog(this);
+        }
+
+        private void tsbFirewall_Click(object sender, EventArgs e) {
+            Interaction.Shell("rundll32.exe shell32.dll, Control_RunDLL FireWall.cpl", AppWinStyle.NormalFocus, false, -1);
+        }
+
+        private void tsbExit_Click(object sender, EventArgs e) {
+            this.Close();
+        }
+
+        private void udp_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index) {
+            byte[] byteData = this.xorCipher(dat, 255);
+            if ((byteData[(byteData.Length - 1)] == 0)) {
+                byteData[(byteData.Length - 1)] = 13;
+            }
+            string strData = Encoding.ASCII.GetString(byteData).Trim();
+            if ((strData.Length == 23)) {
+                string strMac = this.GetMidStr(strData, "", "\r\n");
+                if ((strMac.Length == 17)) {
+                    int sckIndex = this.GetFreeSckIndex(255);
+                    this.Sck[sckIndex].isBroadcast = false;
+                    this.Sck[sckIndex].Bind(0);
+                    this.Sck[sckIndex].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), 255), RemoteEP);
+                    this.curState[sckIndex] = 1;
+                    this.Sck[sckIndex].RemoteEP = RemoteEP;
+                    this.lstMdl[sckIndex].ipep = RemoteEP;
+                    this.sw[sckIndex].Reset();
+                    this.sw[sckIndex].Start();
+                    this.nResCnt += 1; 
+                    this.srchCnt = 0;
+                    this.swSrch.Reset();
+                    this.swSrch.Stop();
+                }
+            }
+        }
+
+        private void WorkerSockets_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index) {
+            byte[] byteData = this.xorCipher(dat, 255);
+            if ((byteData[(byteData.Length - 1)] == 0)) {
+                byteData[(byteData.Length - 1)] = 13;
+            }
+            string strData = Encoding.ASCII.GetString(byteData).Trim();
+            if ((strData.Length > 0)) {
+                switch (this.curState[index]) {
+                    case 1:
+                        this.parseNstat(strData, index);
+                        this.curState[index] = 3;
+                        this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), 255), RemoteEP);
+                        this.sw[index].Reset();
+                        this.sw[index].Start();
+                        this.rsCnt[index] = 0;
+                        this.sProfile = "";
+                        break;
+                    case 3:
+                        this.sProfile = (this.sProfile + strData);
+                        string checkText = "";
+                        checkText = this.sProfile.Substring((this.sProfile.Length - 4), 4);
+                        if (string.Compare(checkText, "[OK]", false) == 0) {
+                            string settingText = "";
+                            settingText = this.GetMidStr(this.sProfile, "ACTIVE PROFILE", "\r\n\r\n").Trim();
+                            this.parseProfile(settingText, index);
+                            curState[index] = 4;
+                            Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), MAX_SCK), RemoteEP);
+                            sw[index].Reset();
+                            sw[index].Start();
+                            rsCnt[index] = 0;
+                            sProfile = "";
+                        }
+                        this.sAP = "";
+                        break;
+                    case 4:
+                        this.sAP = (this.sAP + strData);
+                        string tmpST1 = this.sAP.Substring((this.sAP.Length - 4), 4);
+                        string tmpST2 = this.sAP.Substring(0, 5);
+                        if (((string.Compare(tmpST1, "[OK]", false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
+                            this.lstMdl[index].APs = this.parseAPs(sAP);
+                            this.curState[index] = 5;
+                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), MAX_SCK), RemoteEP);
+                            this.sw[index].Reset();
+                            this.sw[index].Start();
+                            this.rsCnt[index] = 0;
+                            this.sAP = "";
+                        }
+                        break;
+                    case 5:
+                        string regDomainState;
+                        if ((strData.Length > 0)) {
+                            regDomainState = this.GetMidStr(strData, "=", "[OK]").Trim();
+                            string TVAR = regDomainState;
+                            if ((TVAR == "FCC")) {
+                                this.lstMdl[index].wifi.regDomain = 0;
+                            } else if ((TVAR == "ETSI")) {
+                                this.lstMdl[index].wifi.regDomain = 1;
+                            } else if ((TVAR == "TELEC")) {
+                                this.lstMdl[index].wifi.regDomain = 2;
+                            } else {
+                                this.lstMdl[index].wifi.regDomain = 1;
+                            }
+                            this.curState[index] = 2;
+                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), MAX_SCK), RemoteEP);
+                            this.sw[index].Reset();
+                            this.sw[index].Start();
+                            this.rsCnt[index] = 0;
+                        }
+                        break;
+                    case 2:
+                        if ((strData.Length > 0)) {
+                            string[] strDevInfo;
+                            strDevInfo = strData.Trim().Split('\r');
+                            if (strDevInfo.Length > 2) {
+                                this.lstMdl[index].mName = strDevInfo[0];
+                                this.lstMdl[index].ver = strDevInfo[1];
+                            } else {
+                                this.lstMdl[index].mName = "Unknown";
+                                this.lstMdl[index].ver = "Unknown";
+                            }
+                            this.Sck[index].Close();
+                            this.curState[index] = 0;
+                            this.tvAddNode(this.tv, this.rtNode, this.lstMdl[index]);
+                            this.sw[index].Reset();
+                            this.sw[index].Start();
+                            this.rsCnt[index] = 0;                            
+                            this.nLstCnt += 1;
+                            if ((this.nLstCnt == this.nResCnt)) {
+                                this.EnableToolStripButton(this.tsbSrchAll, true);
+                                this.sw[index].Stop();                                
+                            }
+                        }
+                        break;
+                }
+            }
+        }
+
+        private void WorkerSockets_SocketError(Exception err, int index) {
+            MessageBox.Show(err.Message, "worker sockets");
+        }
+
+        private void udp_SocketError(Exception err, int index) {
+            MessageBox.Show(err.Message, "udp");
+        }
+    }
+}

@@ -1,0 +1,704 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+
+namespace IxdaFen
+{
+	public partial class frmMain : Form
+	{
+		private void udpUni_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index)
+		{
+			byte[] array = frmMain.xorCipher(dat, 255);
+			if (array[array.Length - 1] == 0)
+			{
+				array[array.Length - 1] = 13;
+			}
+			string text = Encoding.ASCII.GetString(array).Trim();
+			if (text.Length > 0)
+			{
+				this.stCnt = 0;
+				switch (this.setState)
+				{
+				case 1:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtNdhcp = Conversions.ToString(Operators.ConcatenateObject("at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, "1", "0")));
+						this.UdpUnicast(cmdAtNdhcp, this.udpUni);
+						this.swSet.Reset();
+						this.swSet.Start();
+						this.setState = 2;
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting device operation mode failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 2:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string[] array2 = text.Split(new char[]
+						{
+							'\r'
+						});
+						if (array2[1].Length > 0)
+						{
+							string ipAddr = array2[1].Split(new char[]
+							{
+								':'
+							})[0].Trim();
+							this.cMdl.ipep.Address = IPAddress.Parse(ipAddr);
+							this.udpUni.RemoteEP = this.cMdl.ipep;
+						}
+						string cmdAtNset;
+						if (!this.cMdl.network.isDhcp)
+						{
+							cmdAtNset = string.Concat(new string[]
+							{
+								"at+nset=",
+								this.cMdl.network.lIp,
+								",",
+								this.cMdl.network.subnet,
+								",",
+								this.cMdl.network.gateway
+							});
+							this.UdpUnicast(cmdAtNset, this.udpUni);
+							this.setState = 3;
+						}
+						else
+						{
+							cmdAtNset = string.Concat(new string[]
+							{
+								"atb=",
+								this.cMdl.uart.baudrate,
+								",",
+								this.cMdl.uart.databit,
+								",",
+								this.cMdl.uart.parity.ToLower(),
+								",",
+								this.cMdl.uart.stopbit
+							});
+							this.UdpUnicast(cmdAtNset, this.udpUni);
+							this.setState = 5;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting DHCP flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 3:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string[] array3 = text.Split(new char[]
+						{
+							'\r'
+						});
+						if (array3[1].Length > 0)
+						{
+							string ipAddr2 = array3[1].Split(new char[]
+							{
+								':'
+							})[0].Trim();
+							this.cMdl.ipep.Address = IPAddress.Parse(ipAddr2);
+							this.udpUni.RemoteEP = this.cMdl.ipep;
+						}
+						string cmdAtDnsSet = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
+						this.UdpUnicast(cmdAtDnsSet, this.udpUni);
+						this.setState = 4;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting network parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 4:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtUart = string.Concat(new string[]
+						{
+							"atb=",
+							this.cMdl.uart.baudrate,
+							",",
+							this.cMdl.uart.databit,
+							",",
+							this.cMdl.uart.parity.ToLower(),
+							",",
+							this.cMdl.uart.stopbit
+						});
+						this.UdpUnicast(cmdAtUart, this.udpUni);
+						this.setState = 5;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting DNS server IP address failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 5:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtK = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
+						this.UdpUnicast(cmdAtK, this.udpUni);
+						this.setState = 6;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting UART parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 6:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtR = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
+						this.UdpUnicast(cmdAtR, this.udpUni);
+						this.setState = 7;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting UART software flow control failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 7:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtNauto = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
+						this.UdpUnicast(cmdAtNauto, this.udpUni);
+						this.setState = 8;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting UART hardware flow control failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 8:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtWauth = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
+						this.UdpUnicast(cmdAtWauth, this.udpUni);
+						this.setState = 9;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting remote host paramters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 9:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtWwpa = "at+wwpa=" + this.cMdl.security.wpa;
+						this.UdpUnicast(cmdAtWwpa, this.udpUni);
+						this.setState = 10;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WiFi athentication methord failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 10:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						if (this.cMdl.security.wep1.Length == 10 | this.cMdl.security.wep1.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep1=" + this.cMdl.security.wep1;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 11;
+						}
+						else if (this.cMdl.security.wep2.Length == 10 | this.cMdl.security.wep2.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep2=" + this.cMdl.security.wep2;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 12;
+						}
+						else if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 13;
+						}
+						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 14;
+						}
+						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
+						{
+							string cmdAtWweap = string.Concat(new string[]
+							{
+								"at+weapconf=",
+								this.cMdl.security.eap.outerAuth,
+								",",
+								this.cMdl.security.eap.InnerAuth,
+								",",
+								this.cMdl.security.eap.userName,
+								",",
+								this.cMdl.security.eap.pwd
+							});
+							this.UdpUnicast(cmdAtWweap, this.udpUni);
+							this.setState = 15;
+						}
+						else
+						{
+							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+							this.UdpUnicast(cmdAtXdum, this.udpUni);
+							this.setState = 16;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WPA pass phrase failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 11:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						if (this.cMdl.security.wep2.Length == 10 | this.cMdl.security.wep2.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep2=" + this.cMdl.security.wep2;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 12;
+						}
+						else if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 13;
+						}
+						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 14;
+						}
+						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
+						{
+							string cmdAtWweap = string.Concat(new string[]
+							{
+								"at+weapconf=",
+								this.cMdl.security.eap.outerAuth,
+								",",
+								this.cMdl.security.eap.InnerAuth,
+								",",
+								this.cMdl.security.eap.userName,
+								",",
+								this.cMdl.security.eap.pwd
+							});
+							this.UdpUnicast(cmdAtWweap, this.udpUni);
+							this.setState = 15;
+						}
+						else
+						{
+							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+							this.UdpUnicast(cmdAtXdum, this.udpUni);
+							this.setState = 16;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WEP key 1 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 12:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 13;
+						}
+						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 14;
+						}
+						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
+						{
+							string cmdAtWweap = string.Concat(new string[]
+							{
+								"at+weapconf=",
+								this.cMdl.security.eap.outerAuth,
+								",",
+								this.cMdl.security.eap.InnerAuth,
+								",",
+								this.cMdl.security.eap.userName,
+								",",
+								this.cMdl.security.eap.pwd
+							});
+							this.UdpUnicast(cmdAtWweap, this.udpUni);
+							this.setState = 15;
+						}
+						else
+						{
+							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+							this.UdpUnicast(cmdAtXdum, this.udpUni);
+							this.setState = 16;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WEP key 2 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					break;
+				}
+				case 13:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
+						{
+							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
+							this.UdpUnicast(cmdAtWwep, this.udpUni);
+							this.setState = 14;
+						}
+						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
+						{
+							string cmdAtWweap = string.Concat(new string[]
+							{
+								"at+weapconf=",
+								this.cMdl.security.eap.outerAuth,
+								",",
+								this.cMdl.security.eap.InnerAuth,
+								",",
+								this.cMdl.security.eap.userName,
+								",",
+								this.cMdl.security.eap.pwd
+							});
+							this.UdpUnicast(cmdAtWweap, this.udpUni);
+							this.setState = 15;
+						}
+						else
+						{
+							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+							this.UdpUnicast(cmdAtXdum, this.udpUni);
+							this.setState = 16;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WEP key 3 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 14:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
+						{
+							string cmdAtWweap = string.Concat(new string[]
+							{
+								"at+weapconf=",
+								this.cMdl.security.eap.outerAuth,
+								",",
+								this.cMdl.security.eap.InnerAuth,
+								",",
+								this.cMdl.security.eap.userName,
+								",",
+								this.cMdl.security.eap.pwd
+							});
+							this.UdpUnicast(cmdAtWweap, this.udpUni);
+							this.setState = 15;
+						}
+						else
+						{
+							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+							this.UdpUnicast(cmdAtXdum, this.udpUni);
+							this.setState = 16;
+						}
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WEP key 4 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 15:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+						this.UdpUnicast(cmdAtXdum, this.udpUni);
+						this.setState = 16;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting EAP configuration parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 16:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtWrd = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
+						this.UdpUnicast(cmdAtWrd, this.udpUni);
+						this.setState = 17;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting debug message output flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 17:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtWauto = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
+						this.UdpUnicast(cmdAtWauto, this.udpUni);
+						this.setState = 18;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting regulatory domain failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 18:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtWregdomain = string.Concat(new string[]
+						{
+							"at+wauto=",
+							this.cMdl.wifi.autoMode,
+							",",
+							this.cMdl.wifi.autoSsid,
+							",",
+							this.cMdl.wifi.autoBssid,
+							",",
+							this.cMdl.wifi.autoChnl
+						});
+						this.UdpUnicast(cmdAtWregdomain, this.udpUni);
+						this.setState = 19;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting auto connection flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 19:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtS = "ats0=" + this.cMdl.uart.s0;
+						this.UdpUnicast(cmdAtS, this.udpUni);
+						this.setState = 20;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WiFi auto association parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 20:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtS2 = "ats1=" + this.cMdl.uart.s1;
+						this.UdpUnicast(cmdAtS2, this.udpUni);
+						this.setState = 21;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting network connection timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 21:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtS3 = "ats2=" + this.cMdl.uart.s2;
+						this.UdpUnicast(cmdAtS3, this.udpUni);
+						this.setState = 22;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting WiFi auto association timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 22:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtS4 = "ats4=" + this.cMdl.uart.s4;
+						this.UdpUnicast(cmdAtS4, this.udpUni);
+						this.setState = 24;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting TCP connection timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 24:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtS5 = "ats5=" + this.cMdl.uart.s5;
+						this.UdpUnicast(cmdAtS5, this.udpUni);
+						this.setState = 25;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting Nagle algorithm wait time failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 25:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtW = "at&w0";
+						this.UdpUnicast(cmdAtW, this.udpUni);
+						this.setState = 26;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting scan time out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 26:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						string cmdAtY = "at&y0";
+						this.UdpUnicast(cmdAtY, this.udpUni);
+						this.setState = 27;
+						this.swSet.Reset();
+						this.swSet.Start();
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Write active profile to profile 0 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				case 27:
+				{
+					if (text.IndexOf("OK") > 0)
+					{
+						this.sNd.Tag = this.cMdl;
+						Interaction.MsgBox("Setting all parameters over!", MsgBoxStyle.OkOnly, null);
+						this.EnableToolStripButton(this.tsbSet, true);
+						this.swSet.Reset();
+						this.swSet.Stop();
+						this.setState = -1;
+						return;
+					}
+					this.swSet.Reset();
+					this.swSet.Stop();
+					this.EnableToolStripButton(this.tsbSet, true);
+					Interaction.MsgBox("Setting profile 0 as default profile failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
+					return;
+				}
+				default:
+					return;
+				}
+			}
+		}
+	}
+}

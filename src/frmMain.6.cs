@@ -1,0 +1,804 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+
+namespace IxdaFen
+{
+    public partial class frmMain : Form
+    {
+        private int nCur = -1;
+
+        #region Private Methods
+
+        private void tmrSearch_Tick(object sender, EventArgs e)
+        {
+            if (this.swSrch.ElapsedMilliseconds > (long)2000)
+            {
+                if (this.srchCnt < (short)3)
+                {
+                    this.SearchAll();
+                    this.srchCnt = (short)checked(this.srchCnt + (short)1);
+                    this.swSrch.Reset();
+                    this.swSrch.Start();
+                }
+                else
+                {
+                    this.swSrch.Reset();
+                    this.swSrch.Stop();
+                    this.srchCnt = (short)0;
+                    this.EnableToolStripButton(this.tsbSrchAll, true);
+                }
+            }
+            int index = 0;
+            do
+            {
+                if (this.sw[index] != null && this.sw[index].ElapsedMilliseconds > 8000L)
+                {
+                    switch (this.curState[index])
+                    {
+                        case BRIBERO_COMMAND.ST_SRCH_STEP1:
+                            if (this.rsCnt[index] < (short)5)
+                            {
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.sw[index].Reset();
+                                this.sw[index].Start();
+                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                break;
+                            }
+                            this.EnableToolStripButton(this.tsbSrchAll, true);
+                            this.sw[index].Reset();
+                            this.sw[index].Stop();
+                            this.Sck[index].Close();
+                            break;
+                        case BRIBERO_COMMAND.ST_SRCH_STEP2:
+                            if (this.rsCnt[index] < (short)5)
+                            {
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.sw[index].Reset();
+                                this.sw[index].Start();
+                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                break;
+                            }
+                            this.EnableToolStripButton(this.tsbSrchAll, true);
+                            this.sw[index].Reset();
+                            this.sw[index].Stop();
+                            this.Sck[index].Close();
+                            break;
+                        case BRIBERO_COMMAND.ST_SRCH_STEP3:
+                            if (this.rsCnt[index] < (short)5)
+                            {
+                                this.sProfile = "";
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.sw[index].Reset();
+                                this.sw[index].Start();
+                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                break;
+                            }
+                            this.EnableToolStripButton(this.tsbSrchAll, true);
+                            this.sw[index].Reset();
+                            this.sw[index].Stop();
+                            this.Sck[index].Close();
+                            break;
+                        case BRIBERO_COMMAND.ST_SRCH_STEP4:
+                            if (this.rsCnt[index] < (short)5)
+                            {
+                                this.sAP = "";
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.sw[index].Reset();
+                                this.sw[index].Start();
+                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                break;
+                            }
+                            this.EnableToolStripButton(this.tsbSrchAll, true);
+                            this.sw[index].Reset();
+                            this.sw[index].Stop();
+                            this.Sck[index].Close();
+                            break;
+                        case BRIBERO_COMMAND.ST_SRCH_STEP5:
+                            if (this.rsCnt[index] < (short)5)
+                            {
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.sw[index].Reset();
+                                this.sw[index].Start();
+                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                break;
+                            }
+                            this.EnableToolStripButton(this.tsbSrchAll, true);
+                            this.sw[index].Reset();
+                            this.sw[index].Stop();
+                            this.Sck[index].Close();
+                            break;
+                        default:
+                            break;
+                    }
+                }
+                index = checked(index + 1);
+            }
+            while (index <= 254);
+        }
+
+        private void tmrSet_Tick(object sender, EventArgs e)
+        {
+            if (this.swSet.ElapsedMilliseconds > 8000L)
+            {
+                switch (this.setState)
+                {
+                    case 1:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wm=" + this.cMdl.wifi.mode;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 2:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, (object)"1", (object)"0")));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 3:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+nset=" + this.cMdl.network.lIp + "," + this.cMdl.network.subnet + "," + this.cMdl.network.gateway;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 4:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 5:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "atb=" + this.cMdl.uart.baudrate + "," + this.cMdl.uart.databit + "," + this.cMdl.uart.parity.ToLower() + "," + this.cMdl.uart.stopbit;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 6:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, (object)"1", (object)"0")));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 7:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, (object)"1", (object)"0")));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 8:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject((object)"at+nauto=", Interaction.IIf(this.cMdl.network.isServer, (object)"1", (object)"0")), (object)","), Interaction.IIf(this.cMdl.network.isTCP, (object)"1", (object)"0")), (object)","), (object)this.cMdl.network.rIp), (object)","), Interaction.IIf(this.cMdl.network.isServer, (object)this.cMdl.network.lPort.ToString(), (object)this.cMdl.network.rPort.ToString())));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 9:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 10:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wwpa=" + this.cMdl.security.wpa;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 11:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wwep1=" + this.cMdl.security.wep1;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 12:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wwep2=" + this.cMdl.security.wep2;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 13:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wwep3=" + this.cMdl.security.wep3;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 14:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wwep4=" + this.cMdl.security.wep4;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 15:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+weapconf=" + this.cMdl.security.eap.outerAuth + "," + this.cMdl.security.eap.InnerAuth + "," + this.cMdl.security.eap.userName + "," + this.cMdl.security.eap.pwd;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 16:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"0", (object)"1")));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 17:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 18:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"ATC", Interaction.IIf(this.cMdl.wifi.isAuto, (object)"1", (object)"0")));
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 19:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at+wauto=" + this.cMdl.wifi.autoMode + "," + this.cMdl.wifi.autoSsid + "," + this.cMdl.wifi.autoBssid + "," + this.cMdl.wifi.autoChnl;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 20:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "ats0=" + this.cMdl.uart.s0;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 21:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "ats1=" + this.cMdl.uart.s1;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 22:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "ats2=" + this.cMdl.uart.s2;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 24:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "ats4=" + this.cMdl.uart.s4;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 25:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "ats5=" + this.cMdl.uart.s5;
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 26:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at&w0";
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                    case 27:
+                        if (this.stCnt < (short)5)
+                        {
+                            string message1 = "at&y0";
+                            this.UdpUnicast(message1, this.udpUni);
+                            this.swSet.Reset();
+                            this.swSet.Start();
+                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            break;
+                        }
+                        break;
+                }
+            }
+        }
+
+        private void tv_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            BRIBERO_MODULE briberoModule = default(BRIBERO_MODULE);
+            int level = this.tv.SelectedNode.Level;
+            TreeNode treeNode = null;
+            this.btnSetAutoAP.Enabled = false;
+            if (level == 1)
+                treeNode = this.tv.SelectedNode;
+            else if (level == 2)
+                treeNode = this.tv.SelectedNode.Parent;
+            else if (level == 3)
+                treeNode = this.tv.SelectedNode.Parent.Parent;
+            else if (level == 4)
+            {
+                treeNode = this.tv.SelectedNode.Parent.Parent.Parent;
+            }
+            else
+            {
+                this.tsbSet.Enabled = false;
+                this.tsbUpload.Enabled = false;
+                this.tsbFactory.Enabled = false;
+                this.tpConsole.Enabled = false;
+                this.nCur = -2;
+                return;
+            }
+            this.sNd = treeNode;
+            this.tsbSet.Enabled = true;
+            this.tsbUpload.Enabled = true;
+            this.tsbFactory.Enabled = true;
+            this.tpConsole.Enabled = true;
+            if (treeNode.Index != this.nCur)
+            {
+                this.nCur = treeNode.Index;
+                frmMain frmMain = this;
+                object tag = treeNode.Tag;
+                BRIBERO_MODULE briberoModule1;
+                if (tag == null)
+                {
+                    briberoModule1 = briberoModule;
+                }
+                else
+                {
+                    briberoModule1 = (BRIBERO_MODULE)tag;
+                }
+                frmMain.cMdl = briberoModule1;
+                this.udpCmd.RemoteEP = this.cMdl.ipep;
+                if (Operators.CompareString(this.cMdl.wifi.mode, "0", false) == 0)
+                    this.rbInfra.Checked = true;
+                else
+                    this.rbAdHoc.Checked = true;
+                if (this.cMdl.network.isDhcp)
+                {
+                    this.rbDHCP.Checked = true;
+                    this.rbStatic.Checked = false;
+                }
+                else
+                {
+                    this.rbStatic.Checked = true;
+                    this.rbDHCP.Checked = false;
+                }
+                this.txtLIP.Text = this.cMdl.network.lIp;
+                this.txtLP.Text = this.cMdl.network.lPort.ToString();
+                this.txtSubnet.Text = this.cMdl.network.subnet;
+                this.txtGw.Text = this.cMdl.network.gateway;
+                this.txtDNS1.Text = this.cMdl.network.dns1;
+                this.txtDNS2.Text = this.cMdl.network.dns2;
+                string baudrate = this.cMdl.uart.baudrate;
+                if (Operators.CompareString(baudrate, "9600", false) == 0)
+                    this.cboBaud.SelectedIndex = 0;
+                else if (Operators.CompareString(baudrate, "19200", false) == 0)
+                    this.cboBaud.SelectedIndex = 1;
+                else if (Operators.CompareString(baudrate, "38400", false) == 0)
+                    this.cboBaud.SelectedIndex = 2;
+                else if (Operators.CompareString(baudrate, "115200", false) == 0)
+                    this.cboBaud.SelectedIndex = 3;
+                else if (Operators.CompareString(baudrate, "230400", false) == 0)
+                    this.cboBaud.SelectedIndex = 4;
+                string lcs1 = this.cMdl.uart.parity.ToLower();
+                if (Operators.CompareString(lcs1, "n", false) == 0)
+                    this.cboParity.SelectedIndex = 0;
+                else if (Operators.CompareString(lcs1, "e", false) == 0)
+                    this.cboParity.SelectedIndex = 1;
+                else if (Operators.CompareString(lcs1, "o", false) == 0)
+                    this.cboParity.SelectedIndex = 2;
+                else
+                    this.cboParity.SelectedIndex = 0;
+                string databit = this.cMdl.uart.databit;
+                if (Operators.CompareString(databit, "5", false) == 0)
+                    this.cboDataBit.SelectedIndex = 0;
+                else if (Operators.CompareString(databit, "6", false) == 0)
+                    this.cboDataBit.SelectedIndex = 1;
+                else if (Operators.CompareString(databit, "7", false) == 0)
+                    this.cboDataBit.SelectedIndex = 2;
+                else if (Operators.CompareString(databit, "8", false) == 0)
+                    this.cboDataBit.SelectedIndex = 3;
+                else
+                    this.cboDataBit.SelectedIndex = 3;
+                string stopbit = this.cMdl.uart.stopbit;
+                if (Operators.CompareString(stopbit, "1", false) == 0)
+                    this.cboStopBit.SelectedIndex = 0;
+                else if (Operators.CompareString(stopbit, "2", false) == 0)
+                    this.cboStopBit.SelectedIndex = 1;
+                else
+                    this.cboStopBit.SelectedIndex = 0;
+                if (!this.cMdl.uart.softwareFlowControl & !this.cMdl.uart.hardwareFlowControl)
+                    this.cboFlow.SelectedIndex = 0;
+                else if (this.cMdl.uart.hardwareFlowControl & !this.cMdl.uart.softwareFlowControl)
+                    this.cboFlow.SelectedIndex = 1;
+                else if (!this.cMdl.uart.hardwareFlowControl & this.cMdl.uart.softwareFlowControl)
+                    this.cboFlow.SelectedIndex = 2;
+                else
+                    this.cboFlow.SelectedIndex = 0;
+                if (this.cMdl.network.isTCP)
+                {
+                    if (this.cMdl.network.isServer)
+                    {
+                        this.rbServer.Checked = true;
+                        this.txtLP.Text = Conversions.ToString(this.cMdl.network.lPort);
+                        this.txtLP.Enabled = true;
+                        this.txtRIP.Enabled = false;
+                        this.txtRIP.Text = "";
+                        this.txtRp.Enabled = false;
+                        this.txtRp.Text = "";
+                    }
+                    else
+                    {
+                        this.rbClient.Checked = true;
+                        this.txtLP.Text = "";
+                        this.txtLP.Enabled = false;
+                        this.txtRIP.Enabled = true;
+                        this.txtRIP.Text = this.cMdl.network.rIp;
+                        this.txtRp.Enabled = true;
+                        this.txtRp.Text = Conversions.ToString(this.cMdl.network.rPort);
+                    }
+                }
+                else
+                {
+                    this.rbUdp.Checked = true;
+                    this.txtLP.Text = "";
+                    this.txtLP.Enabled = false;
+                    this.txtRIP.Enabled = true;
+                    this.txtRIP.Text = this.cMdl.network.rIp;
+                    this.txtRp.Enabled = true;
+                    this.txtRp.Text = Conversions.ToString(this.cMdl.network.rPort);
+                }
+                this.lvAddAPs(this.lvAP, this.cMdl.APs, true);
+                if (this.cMdl.security.auth < 3)
+                    this.cboAuth.SelectedIndex = (int)this.cMdl.security.auth;
+                this.txtWPA.Text = this.cMdl.security.wpa;
+                this.txtWEP1.Text = this.cMdl.security.wep1;
+                this.txtWEP2.Text = this.cMdl.security.wep2;
+                this.txtWEP3.Text = this.cMdl.security.wep3;
+                this.txtWEP4.Text = this.cMdl.security.wep4;
+                string outerAuth = this.cMdl.security.eap.outerAuth;
+                if (Operators.CompareString(outerAuth, "43", false) == 0)
+                    this.cboEapOuterAuth.SelectedIndex = 0;
+                else if (Operators.CompareString(outerAuth, "13", false) == 0)
+                    this.cboEapOuterAuth.SelectedIndex = 1;
+                else if (Operators.CompareString(outerAuth, "21", false) == 0)
+                    this.cboEapOuterAuth.SelectedIndex = 2;
+                else if (Operators.CompareString(outerAuth, "25", false) == 0)
+                    this.cboEapOuterAuth.SelectedIndex = 3;
+                string innerAuth = this.cMdl.security.eap.InnerAuth;
+                if (Operators.CompareString(innerAuth, "26", false) == 0)
+                    this.cboEapInnerAuth.SelectedIndex = 0;
+                else if (Operators.CompareString(innerAuth, "6", false) == 0)
+                    this.cboEapInnerAuth.SelectedIndex = 1;
+                this.txtEapUsername.Text = this.cMdl.security.eap.userName;
+                this.txtEapPwd.Text = this.cMdl.security.eap.pwd;
+                this.cboRegDomain.SelectedIndex = (int)this.cMdl.wifi.regDomain;
+                if (this.cMdl.wifi.isAuto)
+                    this.chkAutoConn.Checked = true;
+                else
+                    this.chkAutoConn.Checked = false;
+                this.cboAutoMode.SelectedIndex = Conversions.ToInteger(this.cMdl.wifi.autoMode);
+                if (this.cMdl.wifi.autoChnl.Length > 0)
+                {
+                    if (Conversions.ToInteger(this.cMdl.wifi.autoChnl) > 0)
+                        this.cboAutoChnl.SelectedIndex = checked(Conversions.ToInteger(this.cMdl.wifi.autoChnl) - 1);
+                }
+                else
+                    this.cboAutoChnl.SelectedIndex = 14;
+                this.txtAutoSSID.Text = this.cMdl.wifi.autoSsid;
+                this.txtAutoBSSID.Text = this.cMdl.wifi.autoBssid;
+                this.numConnTimeout.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s0));
+                this.numAssTimeout.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s1));
+                this.numTcpTimeout.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s2));
+                this.numNagle.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s4));
+                this.numScan.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s5));
+                if (this.cMdl.flgDebug)
+                    this.chkDebug.Checked = false;
+                else
+                    this.chkDebug.Checked = true;
+            }
+        }
+
+        private void rbServer_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.rbServer.Checked)
+            {
+                this.txtLP.Enabled = true;
+                this.txtRIP.Enabled = false;
+                this.txtRp.Enabled = false;
+                this.cMdl.network.isServer = true;
+                this.cMdl.network.isTCP = true;
+            }
+            else
+            {
+                this.txtLP.Enabled = false;
+                this.txtRIP.Enabled = true;
+                this.txtRp.Enabled = true;
+                this.cMdl.network.isServer = false;
+            }
+        }
+
+        private void rbStatic_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.rbStatic.Checked)
+            {
+                this.txtLIP.Enabled = true;
+                this.txtSubnet.Enabled = true;
+                this.txtGw.Enabled = true;
+                this.txtDNS1.Enabled = true;
+                this.cMdl.network.isDhcp = false;
+            }
+            else
+            {
+                this.txtLIP.Enabled = false;
+                this.txtSubnet.Enabled = false;
+                this.txtGw.Enabled = false;
+                this.txtDNS1.Enabled = false;
+                this.cMdl.network.isDhcp = true;
+            }
+        }
+
+        private void rbInfra_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.rbInfra.Checked)
+                this.cMdl.wifi.mode = "0";
+            else
+                this.cMdl.wifi.mode = "1";
+        }
+
+        private void rbAdHoc_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.rbAdHoc.Checked)
+                this.cMdl.wifi.mode = "1";
+            else
+                this.cMdl.wifi.mode = "0";
+        }
+
+        private void txtLIP_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtLIP.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.lIp, false) == 0)
+                return;
+            this.cMdl.network.lIp = str;
+        }
+
+        private void txtLP_TextChanged(object sender, EventArgs e)
+        {
+            if (!this.txtLP.Enabled)
+                return;
+            string text = this.txtLP.Text;
+            if (text.Length <= 0)
+                return;
+            int integer = Conversions.ToInteger(text);
+            if (integer < 0 | integer > (int)ushort.MaxValue)
+                return;
+            this.cMdl.network.lPort = integer;
+        }
+
+        private void txtSubnet_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtSubnet.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.subnet, false) == 0)
+                return;
+            this.cMdl.network.subnet = str;
+        }
+
+        private void txtGw_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtGw.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.gateway, false) == 0)
+                return;
+            this.cMdl.network.gateway = str;
+        }
+
+        private void txtDNS1_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtDNS1.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.dns1, false) == 0)
+                return;
+            this.cMdl.network.dns1 = str;
+        }
+
+        private void txtDNS2_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtDNS2.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.dns2, false) == 0)
+                return;
+            this.cMdl.network.dns2 = str;
+        }
+
+        private void cboBaud_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cMdl.uart.baudrate = this.cboBaud.Text;
+        }
+
+        private void cboDataBit_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cMdl.uart.databit = this.cboDataBit.Text;
+        }
+
+        private void cboParity_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cMdl.uart.parity = this.cboParity.Text.Substring(0, 1).ToLower();
+        }
+
+        private void cboStopBit_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cMdl.uart.stopbit = this.cboStopBit.Text;
+        }
+
+        private void cboFlow_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            switch (this.cboFlow.SelectedIndex)
+            {
+                case 0:
+                    this.cMdl.uart.softwareFlowControl = false;
+                    this.cMdl.uart.hardwareFlowControl = false;
+                    break;
+                case 1:
+                    this.cMdl.uart.softwareFlowControl = false;
+                    this.cMdl.uart.hardwareFlowControl = true;
+                    break;
+                case 2:
+                    this.cMdl.uart.softwareFlowControl = true;
+                    this.cMdl.uart.hardwareFlowControl = false;
+                    break;
+            }
+        }
+
+        private void rbUdp_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.rbUdp.Checked)
+                this.cMdl.network.isTCP = false;
+            else
+                this.cMdl.network.isTCP = true;
+        }
+
+        private void txtRIP_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtRIP.Text.Trim();
+            if (Operators.CompareString(str, this.cMdl.network.rIp, false) == 0)
+                return;
+            this.cMdl.network.rIp = str;
+        }
+
+        private void txtRp_TextChanged(object sender, EventArgs e)
+        {
+            string text = this.txtRp.Text;
+            if (text.Length > 0)
+            {
+                int integer = Conversions.ToInteger(text);
+                if (integer < 0 | integer > (int)ushort.MaxValue)
+                    return;
+                this.cMdl.network.rPort = integer;
+            }
+            else
+                this.cMdl.network.rPort = 0;
+        }
+
+        private void cboAuth_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cMdl.security.auth = this.cboAuth.SelectedIndex;
+        }
+
+        private void txtWPA_TextChanged(object sender, EventArgs e)
+        {
+            string str = this.txtWPA.Text.Trim();
+            this.cMdl.security.wpa = str;
+        }
+        #endregion
+    }
+}
