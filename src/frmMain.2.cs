@@ -15,8 +15,6 @@ namespace IxdaFen
 	public partial class frmMain : Form
 	{
 
-		internal virtual GroupBox gbApScan { get; set; }
-
 		internal virtual CheckBox chkAutoConn {
 			get {
 				return _chkAutoConn;
@@ -32,7 +30,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private CheckBox _chkAutoConn;
 		internal virtual TabPage tpConsole {
 			get {
 				return _tpConsole;
@@ -42,7 +39,6 @@ namespace IxdaFen
 				_tpConsole = value;
 			}
 		}
-		private TabPage _tpConsole;
 		internal virtual CheckBox chkCrlf {
 			get {
 				return _chkCrlf;
@@ -52,7 +48,6 @@ namespace IxdaFen
 				_chkCrlf = value;
 			}
 		}
-		private CheckBox _chkCrlf;
 		internal virtual CheckBox chkLog {
 			get {
 				return _chkLog;
@@ -68,7 +63,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private CheckBox _chkLog;
 		internal virtual Button btnClear {
 			get {
 				return _btnClear;
@@ -84,7 +78,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private Button _btnClear;
 		internal virtual RichTextBox rtbMsg {
 			get {
 				return _rtbMsg;
@@ -100,7 +93,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private RichTextBox _rtbMsg;
 		internal virtual Button btnSend {
 			get {
 				return _btnSend;
@@ -116,7 +108,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private Button _btnSend;
 		internal virtual CheckBox chkAutoClear {
 			get {
 				return _chkAutoClear;
@@ -126,7 +117,6 @@ namespace IxdaFen
 				_chkAutoClear = value;
 			}
 		}
-		private CheckBox _chkAutoClear;
 		internal virtual TextBox txtCmd {
 			get {
 				return _txtCmd;
@@ -142,7 +132,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private TextBox _txtCmd;
 		internal virtual TreeView tv {
 			get {
 				return _tv;
@@ -158,7 +147,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private TreeView _tv;
 		internal virtual System.Windows.Forms.Timer tmrFw {
 			get {
 				return _tmrFw;
@@ -174,7 +162,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private System.Windows.Forms.Timer _tmrFw;
 		private clsSckUDP udpCmd {
 			get {
 				return _udpCmd;
@@ -192,7 +179,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _udpCmd;
 		private clsSckUDP udp {
 			get {
 				return _udp;
@@ -210,7 +196,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _udp;
 		private clsSckUDP udpUni {
 			get {
 				return _udpUni;
@@ -226,7 +211,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _udpUni;
 		private clsSckUDP udpApScan {
 			get {
 				return _udpApScan;
@@ -242,7 +226,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _udpApScan;
 		private clsSckUDP udpFReset {
 			get {
 				return _udpFReset;
@@ -252,7 +235,6 @@ namespace IxdaFen
 				_udpFReset = value;
 			}
 		}
-		private clsSckUDP _udpFReset;
 		private clsSckTCP tcp {
 			get {
 				return _tcp;
@@ -262,13 +244,7 @@ namespace IxdaFen
 				_tcp = value;
 			}
 		}
-		private clsSckTCP _tcp;
-		BRIBERO_MODULE cMdl;
 
-		string[] baudrate;
-		string[] parity;
-		string[] databit;
-		string[] stopbit;
 
 
 		private clsSckUDP sckFwCmd {
@@ -286,7 +262,6 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _sckFwCmd;
 		private clsSckUDP sckOTA {
 			get {
 				return _sckOTA;
@@ -302,9 +277,7 @@ namespace IxdaFen
 				}
 			}
 		}
-		private clsSckUDP _sckOTA;
 
-		HI_HDR HiHdr;
 
 
 		//Ref: https://support.microsoft.com/ko-kr/help/318505/how-to-convert-a-byte-array-to-a-structure-in-visual-basic-net-or-in-visual-basic-2005

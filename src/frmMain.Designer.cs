@@ -2,7 +2,6 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace IxdaFen
 {
-    [DesignerGenerated()]
     public partial class frmMain : System.Windows.Forms.Form
     {
         [System.Diagnostics.DebuggerStepThrough()]
@@ -1550,78 +1549,5 @@ namespace IxdaFen
         private System.Windows.Forms.RadioButton rbDHCP;
         private System.Windows.Forms.TabPage tpWifi;
         private System.Windows.Forms.GroupBox GroupBox16;
-        private System.Windows.Forms.TextBox txtEapPwd;
-        private System.Windows.Forms.TextBox txtEapUsername;
-        private System.Windows.Forms.ComboBox cboEapInnerAuth;
-        private System.Windows.Forms.ComboBox cboEapOuterAuth;
-        private System.Windows.Forms.Label Label52;
-        private System.Windows.Forms.Label Label51;
-        private System.Windows.Forms.Label Label50;
-        private System.Windows.Forms.Label Label49;
-        private System.Windows.Forms.GroupBox GroupBox15;
-        private System.Windows.Forms.TextBox txtWEP4;
-        private System.Windows.Forms.TextBox txtWEP3;
-        private System.Windows.Forms.TextBox txtWEP2;
-        private System.Windows.Forms.TextBox txtWEP1;
-        private System.Windows.Forms.Label Label48;
-        private System.Windows.Forms.Label Label47;
-        private System.Windows.Forms.Label Label46;
-        private System.Windows.Forms.Label Label45;
-        private System.Windows.Forms.TextBox txtWPA;
-        private System.Windows.Forms.Label Label44;
-        private System.Windows.Forms.ComboBox cboAuth;
-        private System.Windows.Forms.Label Label43;
-        private System.Windows.Forms.GroupBox gbApScan;
-        private System.Windows.Forms.Button btnSetAutoAP;
-        private System.Windows.Forms.Button btnApScan;
-        private System.Windows.Forms.ListView lvAP;
-        private System.Windows.Forms.ColumnHeader ColumnHeader1;
-        private System.Windows.Forms.ColumnHeader ColumnHeader2;
-        private System.Windows.Forms.ColumnHeader ColumnHeader3;
-        private System.Windows.Forms.ColumnHeader ColumnHeader4;
-        private System.Windows.Forms.ColumnHeader ColumnHeader5;
-        private System.Windows.Forms.ColumnHeader ColumnHeader6;
-        private System.Windows.Forms.TabPage tpOption;
-        private System.Windows.Forms.CheckBox chkDebug;
-        private System.Windows.Forms.GroupBox GroupBox10;
-        private System.Windows.Forms.ComboBox cboRegDomain;
-        private System.Windows.Forms.Label Label6;
-        private System.Windows.Forms.GroupBox GroupBox4;
-        private System.Windows.Forms.NumericUpDown numScan;
-        private System.Windows.Forms.NumericUpDown numNagle;
-        private System.Windows.Forms.NumericUpDown numTcpTimeout;
-        private System.Windows.Forms.NumericUpDown numAssTimeout;
-        private System.Windows.Forms.NumericUpDown numConnTimeout;
-        private System.Windows.Forms.Label Label54;
-        private System.Windows.Forms.Label Label53;
-        private System.Windows.Forms.Label Label24;
-        private System.Windows.Forms.Label Label23;
-        private System.Windows.Forms.Label Label32;
-        private System.Windows.Forms.Label Label31;
-        private System.Windows.Forms.Label Label22;
-        private System.Windows.Forms.Label Label21;
-        private System.Windows.Forms.Label Label20;
-        private System.Windows.Forms.Label Label19;
-        private System.Windows.Forms.GroupBox GroupBox14;
-        private System.Windows.Forms.TextBox txtAutoBSSID;
-        private System.Windows.Forms.TextBox txtAutoSSID;
-        private System.Windows.Forms.Label Label37;
-        private System.Windows.Forms.Label Label36;
-        private System.Windows.Forms.ComboBox cboAutoChnl;
-        private System.Windows.Forms.Label Label35;
-        private System.Windows.Forms.ComboBox cboAutoMode;
-        private System.Windows.Forms.Label Label30;
-        private System.Windows.Forms.Label Label29;
-        private System.Windows.Forms.CheckBox chkAutoConn;
-        private System.Windows.Forms.TabPage tpConsole;
-        private System.Windows.Forms.CheckBox chkCrlf;
-        private System.Windows.Forms.CheckBox chkLog;
-        private System.Windows.Forms.Button btnClear;
-        private System.Windows.Forms.RichTextBox rtbMsg;
-        private System.Windows.Forms.Button btnSend;
-        private System.Windows.Forms.CheckBox chkAutoClear;
-        private System.Windows.Forms.TextBox txtCmd;
-        private System.Windows.Forms.TreeView tv;
-        private System.Windows.Forms.Timer tmrFw;
     }
 }
