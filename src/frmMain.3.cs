@@ -838,6 +838,7 @@ namespace IxdaFen
 		{
 			if (rtbMsg.TextLength > 0 && fLog.Length > 0)
 			{
+				WriteLog(fLog, rtbMsg.Text, false);
 			}
 		}
 

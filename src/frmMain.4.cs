@@ -47,7 +47,7 @@ namespace IxdaFen {
                         }
                         this.isFirstData = true;
                         this.iOffset = 0;
-                        this.cmdState = 29;
+                        this.cmdState = S_FW_UPLOAD;
                         this.tmrFw.Enabled = true;
                         this.swFW.Reset();
                         this.swFW.Start();

@@ -308,6 +308,11 @@ namespace IxdaFen
             cMdl.wifi.autoMode = cboAutoMode.SelectedIndex.ToString();
         }
 
+        private void cboRegDomain_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            cMdl.wifi.regDomain = cboRegDomain.SelectedIndex;
+        }
+
         private void cboAutoChnl_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cboAutoChnl.SelectedIndex < cboAutoChnl.Items.Count - 1)

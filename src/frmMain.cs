@@ -611,6 +611,42 @@ namespace IxdaFen
 			FormClosing += frmMain_FormClosing;
 			Load += frmMain_Load;
 			InitializeComponent();
+			tsbSrchAll.Click += tsbSrchAll_Click;
+			tsbSrchAll.EnabledChanged += tsbSrchAll_EnabledChanged;
+			tsbSet.Click += tsbSet_Click;
+			tsbSet.EnabledChanged += tsbSet_EnabledChanged;
+			tsbUpload.Click += tsbUpload_Click;
+			tsbFactory.Click += tsbFactory_Click;
+			tsbPing.Click += tsbPing_Click;
+			tsbFirewall.Click += tsbFirewall_Click;
+			tsbExit.Click += tsbExit_Click;
+			tmrSearch.Tick += tmrSearch_Tick;
+			tmrSet.Tick += tmrSet_Tick;
+			rbInfra.CheckedChanged += rbInfra_CheckedChanged;
+			rbAdHoc.CheckedChanged += rbAdHoc_CheckedChanged;
+			rbStatic.CheckedChanged += rbStatic_CheckedChanged;
+			rbServer.CheckedChanged += rbServer_CheckedChanged;
+			rbUdp.CheckedChanged += rbUdp_CheckedChanged;
+			txtLIP.TextChanged += txtLIP_TextChanged;
+			txtLP.TextChanged += txtLP_TextChanged;
+			txtSubnet.TextChanged += txtSubnet_TextChanged;
+			txtGw.TextChanged += txtGw_TextChanged;
+			txtDNS1.TextChanged += txtDNS1_TextChanged;
+			txtDNS2.TextChanged += txtDNS2_TextChanged;
+			txtRIP.TextChanged += txtRIP_TextChanged;
+			txtRp.TextChanged += txtRp_TextChanged;
+			cboBaud.SelectedIndexChanged += cboBaud_SelectedIndexChanged;
+			cboDataBit.SelectedIndexChanged += cboDataBit_SelectedIndexChanged;
+			cboParity.SelectedIndexChanged += cboParity_SelectedIndexChanged;
+			cboStopBit.SelectedIndexChanged += cboStopBit_SelectedIndexChanged;
+			cboFlow.SelectedIndexChanged += cboFlow_SelectedIndexChanged;
+			txtWEP2.TextChanged += txtWEP1_TextChanged;
+			txtWEP2.GotFocus += txtWEP1_GotFocus;
+			txtWEP3.TextChanged += txtWEP1_TextChanged;
+			txtWEP3.GotFocus += txtWEP1_GotFocus;
+			txtWEP4.TextChanged += txtWEP1_TextChanged;
+			txtWEP4.GotFocus += txtWEP1_GotFocus;
+			cboRegDomain.SelectedIndexChanged += cboRegDomain_SelectedIndexChanged;
 		}
 
 		[DebuggerNonUserCode]
