@@ -257,7 +257,7 @@ namespace IxdaFen
 				if (lines.Length > 3)
 				{
 					aps = new AP_INFO[checked(lines.Length - 3 - 1 + 1)];
-					int last = lines.Length - 3 - 1;
+					int last = lines.Length - 3;
 					int i = 1;
 					while (true)
 					{
@@ -734,7 +734,7 @@ namespace IxdaFen
 			RegisterHotKey(Handle, 200, 0, 115);
 			udpCmd = new clsSckUDP();
 			udpCmd.isBroadcast = false;
-			broadcastEndpoint = new IPEndPoint(System.Net.IPAddress.Broadcast, 5001);
+			broadcastEndpoint = new IPEndPoint(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["SearchAddress"]), 5001);
 			udp = new clsSckUDP();
 			udp.isBroadcast = true;
 			rtNode = tv.Nodes.Add("Search results");

@@ -2,10 +2,15 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using IxdaFen;
+using ModuleStub;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -202,9 +207,72 @@ namespace IxdaFen.Tests
 			});
 		}
 
+		public TreeNode Root
+		{
+			get { return Ui.Get(() => Ctl<TreeView>("tv").Nodes[0]); }
+		}
+
+		// Toolbar Search, until every stand-in module is listed and the button is on again
+		public void Search()
+		{
+			ToolStripItem b = Tool("tsbSrchAll");
+			Ui.Run(() => b.PerformClick());
+			Ui.WaitUntil(() => b.Enabled && Root.Nodes.Count >= Modules.All.Length);
+		}
+
+		// A click in the tree on a node of the module with that MAC (level 1 is the module's own node)
+		public void Select(string mac, params int[] path)
+		{
+			Ui.Run(() =>
+			{
+				TreeNode n = Root.Nodes[mac];
+				foreach (int i in path)
+				{
+					n = n.Nodes[i];
+				}
+				Ctl<TreeView>("tv").SelectedNode = n;
+			});
+		}
+
+		public frmMain.BRIBERO_MODULE Module(int i)
+		{
+			return ((frmMain.BRIBERO_MODULE[])Field("lstMdl"))[i];
+		}
+
 		public static string TempFile(string name)
 		{
 			return Path.Combine(Path.GetTempPath(), "ixdafen-" + Process.GetCurrentProcess().Id + "-" + name);
+		}
+	}
+}
+
+namespace IxdaFen.Tests
+{
+	// The module stand-in, started once for the test run, at factory settings for each test that calls Reset
+	internal static class Modules
+	{
+		public static readonly ModuleStub.Module[] All = ModuleStub.Module.Start("127.0.0.1", "127.0.0.2");
+
+		public static ModuleStub.Module Reset(int i = 0)
+		{
+			foreach (ModuleStub.Module m in All)
+			{
+				m.Defaults();
+			}
+			return All[i];
+		}
+
+		// A stand-in module's reply to one command, as the form's handlers read it (XOR undone, trimmed)
+		public static string Ask(string cmd, int i = 0)
+		{
+			using (UdpClient u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+			{
+				u.Client.ReceiveTimeout = 5000;
+				byte[] dat = Encoding.ASCII.GetBytes(cmd + "\r\n").Select(b => (byte)(b ^ 0xFF)).ToArray();
+				u.Send(dat, dat.Length, new IPEndPoint(All[i].Address, ModuleStub.Module.Port));
+				IPEndPoint from = null;
+				return Encoding.ASCII.GetString(u.Receive(ref from).Select(b => (byte)(b ^ 0xFF)).ToArray()).Trim();
+			}
 		}
 	}
 }
