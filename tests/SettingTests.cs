@@ -13,6 +13,15 @@ namespace IxdaFen.Tests
 			Ui.Run(() => edit(c));
 		}
 
+		// Toolbar Setting: the message that ends it, once Setting is on again
+		private static string Setting(App app)
+		{
+			app.Click("tsbSet");
+			string msg = Ui.Answer();
+			Ui.WaitUntil(() => app.Tool("tsbSet").Enabled);
+			return msg;
+		}
+
 		[Fact]
 		public void SettingWritesTheEditedValuesToTheModule()
 		{
@@ -30,9 +39,7 @@ namespace IxdaFen.Tests
 				Set<CheckBox>(app, "chkAutoConn", c => c.Checked = false);
 				Set<NumericUpDown>(app, "numScan", c => c.Value = 30);
 
-				app.Click("tsbSet");
-				Assert.Equal("Setting all parameters over!", Ui.Answer());
-				Assert.True(Ui.Get(() => app.Tool("tsbSet").Enabled));
+				Assert.Equal("Setting all parameters over!", Setting(app));
 				Assert.Equal(new object[] { "1", "38400", "e", 1, "passphrase1", "TELEC", false, "30" },
 					new object[] { m.Mode, m.Baud, m.Parity, m.Auth, m.Wpa, m.RegDomain, m.AutoConn, m.S[5] });
 
@@ -59,8 +66,7 @@ namespace IxdaFen.Tests
 				Set<ComboBox>(app, "cboEapOuterAuth", c => c.SelectedIndex = 2);
 				Set<TextBox>(app, "txtEapUsername", c => c.Text = "alice");
 				Set<TextBox>(app, "txtEapPwd", c => c.Text = "secret");
-				app.Click("tsbSet");
-				Assert.Equal("Setting all parameters over!", Ui.Answer());
+				Assert.Equal("Setting all parameters over!", Setting(app));
 				Assert.Equal(new object[] { false, "127.0.0.9", "127.0.0.53", "", "0123456789", "", "21,26,alice,secret" },
 					new object[] { m.Dhcp, m.IpAddr, m.Dns1, m.Wep[0], m.Wep[1], m.Wep[2], string.Join(",", m.Eap) });
 
@@ -68,15 +74,12 @@ namespace IxdaFen.Tests
 				Set<RadioButton>(app, "rbDHCP", c => c.Checked = true);
 				Set<TextBox>(app, "txtLIP", c => c.Text = "127.0.0.77");
 				Set<TextBox>(app, "txtEapUsername", c => c.Text = "");
-				app.Click("tsbSet");
-				Assert.Equal("Setting all parameters over!", Ui.Answer());
+				Assert.Equal("Setting all parameters over!", Setting(app));
 				Assert.Equal(new object[] { true, "127.0.0.1", "21,26,alice,secret" }, new object[] { m.Dhcp, m.IpAddr, string.Join(",", m.Eap) });
 
 				// a value the module refuses stops the sequence at that step and turns Setting on again
 				Set<TextBox>(app, "txtWPA", c => c.Text = "short");
-				app.Click("tsbSet");
-				Assert.Equal("Setting WPA pass phrase failed.\r\nERROR: INVALID INPUT", Ui.Answer());
-				Assert.True(Ui.Get(() => app.Tool("tsbSet").Enabled));
+				Assert.Equal("Setting WPA pass phrase failed.\r\nERROR: INVALID INPUT", Setting(app));
 				Assert.Equal("", m.Wpa);
 			}
 		}

@@ -104,12 +104,13 @@ namespace IxdaFen.Tests
 		public static string Answer(string button = "OK")
 		{
 			Form dlg = Dialog();
-			return Get(() =>
+			string text = Get(() =>
 			{
-				string text = (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
 				Click(dlg, button);
-				return text;
+				return (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
 			});
+			WaitUntil(() => dlg.IsDisposed || !dlg.Visible);
+			return text;
 		}
 
 		// Types a path into the next file dialog and confirms it
@@ -131,6 +132,7 @@ namespace IxdaFen.Tests
 					Click(dlg, "Save");
 				}
 			});
+			WaitUntil(() => dlg.IsDisposed || !dlg.Visible);
 		}
 
 		private static bool Click(Form dlg, string text)
