@@ -16,27 +16,11 @@ namespace IxdaFen
 		public event SocketErrorEventHandler SocketError;
 
 		public int Index;
+		public bool isBroadcast;
 		public IPEndPoint RemoteEP;
 
 		private Socket sck;
-		private bool m_isBroadcast;
 		private readonly SynchronizationContext ctx = SynchronizationContext.Current;
-
-		public bool isBroadcast
-		{
-			get
-			{
-				return m_isBroadcast;
-			}
-			set
-			{
-				m_isBroadcast = value;
-				if (sck != null)
-				{
-					sck.EnableBroadcast = value;
-				}
-			}
-		}
 
 		public bool isBound
 		{
@@ -46,7 +30,7 @@ namespace IxdaFen
 			}
 		}
 
-		// Port 0 takes any free port; a bound socket stays as it is
+		// Port 0 takes any free port; a bound socket stays as it is. Broadcast is allowed as isBroadcast says.
 		public void Bind(int port)
 		{
 			if (sck != null)
@@ -56,7 +40,7 @@ namespace IxdaFen
 			try
 			{
 				Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-				s.EnableBroadcast = m_isBroadcast;
+				s.EnableBroadcast = isBroadcast;
 				s.Bind(new IPEndPoint(IPAddress.Any, port));
 				sck = s;
 				Thread t = new Thread(Receive);
