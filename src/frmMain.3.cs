@@ -865,6 +865,11 @@ namespace IxdaFen
 
 		private void tsbSrchAll_EnabledChanged(object sender, EventArgs e)
 		{
+			// Mono turns the whole window off while a modal dialog is open: that is no search starting or ending
+			if (!tsMain.Enabled)
+			{
+				return;
+			}
 			checked
 			{
 				if (!tsbSrchAll.Enabled)

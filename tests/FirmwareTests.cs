@@ -32,9 +32,14 @@ namespace IxdaFen.Tests
 		{
 			app.Search();
 			app.Select(m.Mac);
+			TreeNode nd = Ui.Get(() => app.Root.Nodes[m.Mac]);
 			app.Click("tsbUpload");
+			// a user takes a while to pick the file: the tree stays as it is meanwhile
+			Ui.Dialog();
+			System.Threading.Thread.Sleep(2500);
 			Ui.ChooseFile(file);
-			return Ui.Get(() => app.Root.Nodes[m.Mac]);
+			Assert.Same(nd, Ui.Get(() => app.Root.Nodes[m.Mac]));
+			return nd;
 		}
 
 		[Fact]
