@@ -1366,7 +1366,7 @@ namespace IxdaFen
             // chkLog
             // 
             chkLog.AutoSize = true;
-            chkLog.Location = new System.Drawing.Point(260, 494);
+            chkLog.Location = new System.Drawing.Point(235, 410);
             chkLog.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             chkLog.Name = "chkLog";
             chkLog.Size = new System.Drawing.Size(79, 19);
@@ -1376,7 +1376,7 @@ namespace IxdaFen
             // 
             // btnClear
             // 
-            btnClear.Location = new System.Drawing.Point(341, 490);
+            btnClear.Location = new System.Drawing.Point(320, 406);
             btnClear.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             btnClear.Name = "btnClear";
             btnClear.Size = new System.Drawing.Size(75, 27);
@@ -1393,7 +1393,7 @@ namespace IxdaFen
             rtbMsg.Location = new System.Drawing.Point(3, 54);
             rtbMsg.Name = "rtbMsg";
             rtbMsg.ReadOnly = true;
-            rtbMsg.Size = new System.Drawing.Size(392, 382);
+            rtbMsg.Size = new System.Drawing.Size(392, 348);
             rtbMsg.TabIndex = 4;
             rtbMsg.Text = "";
             rtbMsg.WordWrap = false;

@@ -34,7 +34,8 @@ namespace IxdaFen.Tests
 				Ui.WaitUntil(() => rtbMsg.Text.Contains("Stand-in WiFi module"));
 				Assert.Equal("", Ui.Get(() => txtCmd.Text));
 
-				// Clear empties the console; an empty command sends nothing
+				// Clear (and Log to file) stand where a user reaches them; Clear empties the console; an empty command sends nothing
+				Assert.All(new[] { "btnClear", "chkLog", "rtbMsg" }, n => Assert.True(Ui.Get(() => app.Ctl<TabPage>("tpConsole").ClientRectangle.Contains(app.Ctl<Control>(n).Bounds))));
 				Ui.Run(() => { app.Ctl<Button>("btnClear").PerformClick(); txtCmd.Text = "  "; app.Ctl<Button>("btnSend").PerformClick(); });
 				System.Threading.Thread.Sleep(300);
 				Assert.Equal("", Ui.Get(() => rtbMsg.Text));
