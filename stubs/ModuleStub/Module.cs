@@ -57,6 +57,11 @@ namespace ModuleStub
 		public AccessPoint Connected;
 		// Firmware images by flash address, as the update copied them
 		public readonly Dictionary<uint, byte[]> Flash = new Dictionary<uint, byte[]>();
+		// How the link behaves, for the tests (Defaults puts it back): profile and scan each in two datagrams,
+		// the next command that begins with Miss lost, and the firmware transfer silent after FwAcks blocks
+		public bool Chunked;
+		public string Miss;
+		public int FwAcks;
 
 		public Module(IPAddress address, int number)
 		{
@@ -126,6 +131,9 @@ namespace ModuleStub
 				AutoSsid = Connected.Ssid;
 				AutoBssid = "";
 				AutoChnl = "";
+				Chunked = false;
+				Miss = null;
+				FwAcks = int.MaxValue;
 			}
 		}
 
@@ -161,7 +169,24 @@ namespace ModuleStub
 					string reply;
 					lock (this)
 					{
+						if (Miss != null && cmd.StartsWith(Miss))
+						{
+							Miss = null;
+							continue;
+						}
 						reply = Answer(cmd, from);
+					}
+					if (Chunked && (cmd.StartsWith("at&v") || cmd.StartsWith("at+ws")))
+					{
+						// cut inside a word, as the program trims each datagram
+						int cut = reply.Length / 2;
+						while (char.IsWhiteSpace(reply[cut - 1]) || char.IsWhiteSpace(reply[cut]))
+						{
+							cut++;
+						}
+						Send(reply.Substring(0, cut), from);
+						Thread.Sleep(200);
+						reply = reply.Substring(cut);
 					}
 					Send(reply, from);
 				}
@@ -398,6 +423,8 @@ namespace ModuleStub
 			using (UdpClient u = new UdpClient(new IPEndPoint(Address, 0)))
 			{
 				u.Client.ReceiveTimeout = 30000;
+				// the module answers at+fwup before it opens the transfer
+				Thread.Sleep(100);
 				u.Send(Hdr(0), 7, server);
 				byte[] ram = new byte[0];
 				long arrived = 0;
@@ -421,6 +448,10 @@ namespace ModuleStub
 					byte seq = d[8];
 					if (op == 1 && d.Length >= 19)
 					{
+						if (FwAcks-- <= 0)
+						{
+							continue;
+						}
 						long off = U32(d, 15) - BaseRam;
 						int n = d.Length - 19;
 						if (ram.Length < off + n)
