@@ -438,6 +438,7 @@ namespace IxdaFen
 					if (Operators.CompareString(tNode.Name, mdl.network.mac, false) == 0)
 					{
 						pNode.Nodes.Remove(tNode);
+						break;
 					}
 				}
 

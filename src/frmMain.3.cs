@@ -21,7 +21,7 @@ namespace IxdaFen
 			if (s.Length > 0)
 			{
 				string[] lines = s.Split('\r');
-				if (lines.Length > 3)
+				if (lines.Length > 10)
 				{
 					string[] fields = lines[0].Split(' ');
 					if (fields.Length > 6)

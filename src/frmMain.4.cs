@@ -139,37 +139,37 @@ namespace IxdaFen {
                         this.sw[index].Reset();
                         this.sw[index].Start();
                         this.rsCnt[index] = 0;
-                        this.sProfile = "";
+                        this.sProfile[index] = "";
                         break;
                     case 3:
-                        this.sProfile = (this.sProfile + strData);
+                        this.sProfile[index] = (this.sProfile[index] + strData);
                         string checkText = "";
-                        checkText = this.sProfile.Substring((this.sProfile.Length - 4), 4);
+                        checkText = this.sProfile[index].Substring((this.sProfile[index].Length - 4), 4);
                         if (string.Compare(checkText, "[OK]", false) == 0) {
                             string settingText = "";
-                            settingText = this.GetMidStr(this.sProfile, "ACTIVE PROFILE", "\r\n\r\n").Trim();
+                            settingText = this.GetMidStr(this.sProfile[index], "ACTIVE PROFILE", "\r\n\r\n").Trim();
                             this.parseProfile(settingText, index);
                             curState[index] = 4;
                             Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), MAX_SCK), RemoteEP);
                             sw[index].Reset();
                             sw[index].Start();
                             rsCnt[index] = 0;
-                            sProfile = "";
+                            sProfile[index] = "";
                         }
-                        this.sAP = "";
+                        this.sAP[index] = "";
                         break;
                     case 4:
-                        this.sAP = (this.sAP + strData);
-                        string tmpST1 = this.sAP.Substring((this.sAP.Length - 4), 4);
-                        string tmpST2 = this.sAP.Substring(0, 5);
+                        this.sAP[index] = (this.sAP[index] + strData);
+                        string tmpST1 = this.sAP[index].Substring((this.sAP[index].Length - 4), 4);
+                        string tmpST2 = this.sAP[index].Substring(0, 5);
                         if (((string.Compare(tmpST1, "[OK]", false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
-                            this.lstMdl[index].APs = this.parseAPs(sAP);
+                            this.lstMdl[index].APs = this.parseAPs(sAP[index]);
                             this.curState[index] = 5;
                             this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), MAX_SCK), RemoteEP);
                             this.sw[index].Reset();
                             this.sw[index].Start();
                             this.rsCnt[index] = 0;
-                            this.sAP = "";
+                            this.sAP[index] = "";
                         }
                         break;
                     case 5:

@@ -70,7 +70,7 @@ namespace IxdaFen
                         case BRIBERO_COMMAND.ST_SRCH_STEP3:
                             if (this.rsCnt[index] < (short)5)
                             {
-                                this.sProfile = "";
+                                this.sProfile[index] = "";
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
@@ -85,7 +85,7 @@ namespace IxdaFen
                         case BRIBERO_COMMAND.ST_SRCH_STEP4:
                             if (this.rsCnt[index] < (short)5)
                             {
-                                this.sAP = "";
+                                this.sAP[index] = "";
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();

@@ -595,8 +595,8 @@ namespace IxdaFen
 		private int fCurLen = 0;
 		private byte[] fCurbuf;
 		private bool isCpySeqSent = false;
-		private string sAP = "";
-		private string sProfile = "";
+		private string[] sAP = new string[MAX_SCK];
+		private string[] sProfile = new string[MAX_SCK];
 		private string clickedBtn = "";
 		private string sAllAp = "";
 		private bool isFirstData = true;

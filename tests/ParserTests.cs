@@ -41,6 +41,7 @@ namespace IxdaFen.Tests
 
 				Assert.False((bool)app.Call("parseProfile", "", 1));
 				Assert.False((bool)app.Call("parseProfile", "C1 E0\r\n+NDHCP=1\r\n+DNSSET=", 1));
+				Assert.False((bool)app.Call("parseProfile", string.Join("\r", profile.Split('\r').Take(6)), 1));
 			}
 		}
 

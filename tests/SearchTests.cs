@@ -33,6 +33,23 @@ namespace IxdaFen.Tests
 		}
 
 		[Fact]
+		public void ModulesAnsweringTogetherInSeveralDatagramsKeepTheirOwnSettings()
+		{
+			Modules.Reset();
+			foreach (Module m in Modules.All)
+			{
+				m.Chunked = true;
+			}
+			using (App app = new App())
+			{
+				app.Search();
+				Assert.Equal(new[] { "UART settings: 115200,n,8,1", "UART settings: 9600,n,8,1" },
+					Ui.Get(() => Modules.All.Select(m => app.Root.Nodes[m.Mac].Nodes[2].Text).ToArray()));
+				Assert.Equal(new[] { 3, 3 }, Ui.Get(() => Modules.All.Select(m => ((frmMain.BRIBERO_MODULE)app.Root.Nodes[m.Mac].Tag).APs.Length).ToArray()));
+			}
+		}
+
+		[Fact]
 		public void ClearSearchResultsDecidesWhetherOldNodesStay()
 		{
 			Modules.Reset();
