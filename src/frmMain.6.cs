@@ -682,7 +682,9 @@ namespace IxdaFen
             string text = this.txtLP.Text;
             if (text.Length <= 0)
                 return;
-            int integer = Conversions.ToInteger(text);
+            int integer;
+            if (!int.TryParse(text, out integer))
+                return;
             if (integer < 0 | integer > (int)ushort.MaxValue)
                 return;
             this.cMdl.network.lPort = integer;
@@ -780,7 +782,9 @@ namespace IxdaFen
             string text = this.txtRp.Text;
             if (text.Length > 0)
             {
-                int integer = Conversions.ToInteger(text);
+                int integer;
+                if (!int.TryParse(text, out integer))
+                    return;
                 if (integer < 0 | integer > (int)ushort.MaxValue)
                     return;
                 this.cMdl.network.rPort = integer;

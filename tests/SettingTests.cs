@@ -38,10 +38,12 @@ namespace IxdaFen.Tests
 				Set<ComboBox>(app, "cboRegDomain", c => c.SelectedIndex = 2);
 				Set<CheckBox>(app, "chkAutoConn", c => c.Checked = false);
 				Set<NumericUpDown>(app, "numScan", c => c.Value = 30);
+				Set<TextBox>(app, "txtRp", c => c.Text = "9000");
+				Set<TextBox>(app, "txtRp", c => c.Text = "9000x");
 
 				Assert.Equal("Setting all parameters over!", Setting(app));
-				Assert.Equal(new object[] { "1", "38400", "e", 1, "passphrase1", "TELEC", false, "30" },
-					new object[] { m.Mode, m.Baud, m.Parity, m.Auth, m.Wpa, m.RegDomain, m.AutoConn, m.S[5] });
+				Assert.Equal(new object[] { "1", "38400", "e", 1, "passphrase1", "TELEC", false, "30", 9000 },
+					new object[] { m.Mode, m.Baud, m.Parity, m.Auth, m.Wpa, m.RegDomain, m.AutoConn, m.S[5], m.NetPort });
 
 				app.Search();
 				Assert.Equal("UART settings: 38400,e,8,1", Ui.Get(() => app.Root.Nodes[m.Mac].Nodes[2].Text));
@@ -70,12 +72,15 @@ namespace IxdaFen.Tests
 				Assert.Equal(new object[] { false, "127.0.0.9", "127.0.0.53", "", "0123456789", "", "21,26,alice,secret" },
 					new object[] { m.Dhcp, m.IpAddr, m.Dns1, m.Wep[0], m.Wep[1], m.Wep[2], string.Join(",", m.Eap) });
 
-				// DHCP: no at+nset, the module takes its address again; no EAP user: at+weapconf is not sent
+				// DHCP: no at+nset, the module takes its address again; no EAP user: at+weapconf is not sent; TCP server on its local port
 				Set<RadioButton>(app, "rbDHCP", c => c.Checked = true);
 				Set<TextBox>(app, "txtLIP", c => c.Text = "127.0.0.77");
 				Set<TextBox>(app, "txtEapUsername", c => c.Text = "");
+				Set<RadioButton>(app, "rbServer", c => c.Checked = true);
+				Set<TextBox>(app, "txtLP", c => c.Text = "8123");
+				Set<TextBox>(app, "txtLP", c => c.Text = "8123p");
 				Assert.Equal("Setting all parameters over!", Setting(app));
-				Assert.Equal(new object[] { true, "127.0.0.1", "21,26,alice,secret" }, new object[] { m.Dhcp, m.IpAddr, string.Join(",", m.Eap) });
+				Assert.Equal(new object[] { true, "127.0.0.1", "21,26,alice,secret", true, 8123 }, new object[] { m.Dhcp, m.IpAddr, string.Join(",", m.Eap), m.Server, m.NetPort });
 
 				// a value the module refuses stops the sequence at that step and turns Setting on again
 				Set<TextBox>(app, "txtWPA", c => c.Text = "short");
