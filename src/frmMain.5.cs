@@ -25,7 +25,7 @@ namespace IxdaFen
 				{
 				case 1:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtNdhcp = Conversions.ToString(Operators.ConcatenateObject("at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, "1", "0")));
 						this.UdpUnicast(cmdAtNdhcp, this.udpUni);
@@ -42,13 +42,13 @@ namespace IxdaFen
 				}
 				case 2:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string[] array2 = text.Split(new char[]
 						{
 							'\r'
 						});
-						if (array2[1].Length > 0)
+						if (array2.Length > 1 && array2[1].Length > 0)
 						{
 							string ipAddr = array2[1].Split(new char[]
 							{
@@ -100,13 +100,13 @@ namespace IxdaFen
 				}
 				case 3:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string[] array3 = text.Split(new char[]
 						{
 							'\r'
 						});
-						if (array3[1].Length > 0)
+						if (array3.Length > 1 && array3[1].Length > 0)
 						{
 							string ipAddr2 = array3[1].Split(new char[]
 							{
@@ -130,7 +130,7 @@ namespace IxdaFen
 				}
 				case 4:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtUart = string.Concat(new string[]
 						{
@@ -157,7 +157,7 @@ namespace IxdaFen
 				}
 				case 5:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtK = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
 						this.UdpUnicast(cmdAtK, this.udpUni);
@@ -174,7 +174,7 @@ namespace IxdaFen
 				}
 				case 6:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtR = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
 						this.UdpUnicast(cmdAtR, this.udpUni);
@@ -191,7 +191,7 @@ namespace IxdaFen
 				}
 				case 7:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtNauto = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
 						this.UdpUnicast(cmdAtNauto, this.udpUni);
@@ -208,7 +208,7 @@ namespace IxdaFen
 				}
 				case 8:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWauth = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
 						this.UdpUnicast(cmdAtWauth, this.udpUni);
@@ -225,7 +225,7 @@ namespace IxdaFen
 				}
 				case 9:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWwpa = "at+wwpa=" + this.cMdl.security.wpa;
 						this.UdpUnicast(cmdAtWwpa, this.udpUni);
@@ -242,7 +242,7 @@ namespace IxdaFen
 				}
 				case 10:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						if (this.cMdl.security.wep1.Length == 10 | this.cMdl.security.wep1.Length == 26)
 						{
@@ -302,7 +302,7 @@ namespace IxdaFen
 				}
 				case 11:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						if (this.cMdl.security.wep2.Length == 10 | this.cMdl.security.wep2.Length == 26)
 						{
@@ -356,7 +356,7 @@ namespace IxdaFen
 				}
 				case 12:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
 						{
@@ -404,7 +404,7 @@ namespace IxdaFen
 				}
 				case 13:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
 						{
@@ -446,7 +446,7 @@ namespace IxdaFen
 				}
 				case 14:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
 						{
@@ -482,7 +482,7 @@ namespace IxdaFen
 				}
 				case 15:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 						this.UdpUnicast(cmdAtXdum, this.udpUni);
@@ -499,7 +499,7 @@ namespace IxdaFen
 				}
 				case 16:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWrd = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
 						this.UdpUnicast(cmdAtWrd, this.udpUni);
@@ -516,7 +516,7 @@ namespace IxdaFen
 				}
 				case 17:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWauto = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
 						this.UdpUnicast(cmdAtWauto, this.udpUni);
@@ -533,7 +533,7 @@ namespace IxdaFen
 				}
 				case 18:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWregdomain = string.Concat(new string[]
 						{
@@ -560,7 +560,7 @@ namespace IxdaFen
 				}
 				case 19:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS = "ats0=" + this.cMdl.uart.s0;
 						this.UdpUnicast(cmdAtS, this.udpUni);
@@ -577,7 +577,7 @@ namespace IxdaFen
 				}
 				case 20:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS2 = "ats1=" + this.cMdl.uart.s1;
 						this.UdpUnicast(cmdAtS2, this.udpUni);
@@ -594,7 +594,7 @@ namespace IxdaFen
 				}
 				case 21:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS3 = "ats2=" + this.cMdl.uart.s2;
 						this.UdpUnicast(cmdAtS3, this.udpUni);
@@ -611,7 +611,7 @@ namespace IxdaFen
 				}
 				case 22:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS4 = "ats4=" + this.cMdl.uart.s4;
 						this.UdpUnicast(cmdAtS4, this.udpUni);
@@ -628,7 +628,7 @@ namespace IxdaFen
 				}
 				case 24:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS5 = "ats5=" + this.cMdl.uart.s5;
 						this.UdpUnicast(cmdAtS5, this.udpUni);
@@ -645,7 +645,7 @@ namespace IxdaFen
 				}
 				case 25:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtW = "at&w0";
 						this.UdpUnicast(cmdAtW, this.udpUni);
@@ -662,7 +662,7 @@ namespace IxdaFen
 				}
 				case 26:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtY = "at&y0";
 						this.UdpUnicast(cmdAtY, this.udpUni);
@@ -679,7 +679,7 @@ namespace IxdaFen
 				}
 				case 27:
 				{
-					if (text.IndexOf("OK") > 0)
+					if (text.IndexOf("OK") >= 0)
 					{
 						this.sNd.Tag = this.cMdl;
 						Interaction.MsgBox("Setting all parameters over!", MsgBoxStyle.OkOnly, null);

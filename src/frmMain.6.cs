@@ -294,7 +294,7 @@ namespace IxdaFen
                     case 16:
                         if (this.stCnt < (short)5)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"0", (object)"1")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();

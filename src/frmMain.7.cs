@@ -406,7 +406,7 @@ namespace IxdaFen
                         // stop/reset timeout
                         tmrFw.Enabled = false;
                         swFW.Stop();
-                        if (rcv.IndexOf("WORKING") > 0)
+                        if (rcv.IndexOf("WORKING") >= 0)
                         {
                             Interaction.MsgBox("The selected module: " + cMdl.network.mac + " has been restored its factory default.");
                         }
@@ -513,7 +513,7 @@ namespace IxdaFen
             }
             // Confirm ok is recieved
             string rcv = Encoding.ASCII.GetString(rcvBuf).Trim();
-            if (rcv.IndexOf(RET_OK) > 0)
+            if (rcv.IndexOf(RET_OK) >= 0)
             {
                 swFW.Stop();
 

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using ModuleStub;
 using Xunit;
@@ -86,6 +88,28 @@ namespace IxdaFen.Tests
 				Set<TextBox>(app, "txtWPA", c => c.Text = "short");
 				Assert.Equal("Setting WPA pass phrase failed.\r\nERROR: INVALID INPUT", Setting(app));
 				Assert.Equal("", m.Wpa);
+			}
+		}
+
+		[Fact]
+		public void StepsTakeAPlainOkAndAreSentAgainAsTheyWereAfterALostReply()
+		{
+			Module m = Modules.Reset();
+			using (App app = new App())
+			{
+				app.Search();
+				app.Select(m.Mac);
+				// the module's reply to at+wm is OK alone, with nothing before it
+				m.Miss = "at+wm";
+				app.Click("tsbSet");
+				Ui.WaitUntil(() => m.Miss == null);
+				// at+xdum=0 (debug output box ticked) is lost: 8 s on, the same command goes again
+				m.Miss = "at+xdum";
+				byte[] ok = Encoding.ASCII.GetBytes("OK\r\n").Select(b => (byte)(b ^ 0xFF)).ToArray();
+				Ui.Post(() => app.Call("udpUni_DataArrival", ok.Length, ok, new IPEndPoint(m.Address, Module.Port), 0));
+				Assert.Equal("Setting all parameters over!", Ui.Answer());
+				Assert.Null(m.Miss);
+				Assert.False(m.Debug);
 			}
 		}
 
