@@ -362,7 +362,7 @@ namespace IxdaFen
 
 		private int byteArrayToUint32(byte[] b, int index, bool isLittleEndian = true)
 		{
-			return checked(isLittleEndian ? ((int)Math.Round((double)(int)b[index + 3] * 16777216.0 + (double)(int)b[index + 2] * 65536.0 + (double)(int)b[index + 1] * 256.0 + (double)(int)b[index])) : ((int)Math.Round((double)(int)b[index] * 16777216.0 + (double)(int)b[index + 1] * 65536.0 + (double)(int)b[index + 2] * 256.0 + (double)(int)b[index + 3])));
+			return unchecked(isLittleEndian ? ((int)(uint)Math.Round((double)(int)b[index + 3] * 16777216.0 + (double)(int)b[index + 2] * 65536.0 + (double)(int)b[index + 1] * 256.0 + (double)(int)b[index])) : ((int)(uint)Math.Round((double)(int)b[index] * 16777216.0 + (double)(int)b[index + 1] * 65536.0 + (double)(int)b[index + 2] * 256.0 + (double)(int)b[index + 3])));
 		}
 
 		private int GetFreeSckIndex(int total)

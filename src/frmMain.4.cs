@@ -19,11 +19,15 @@ namespace IxdaFen {
                 FileName = this.ofd.FileName;
                 if (FileName.Length > 0) {
                     this.fAllBuf = File.ReadAllBytes(FileName);
-                    string verify = Encoding.ASCII.GetString(this.fAllBuf, 0, 16);
-                    if (((verify.IndexOf("PRITEVO") >= 0) & (this.fAllBuf[16] == 3))) {
+                    string verify = Encoding.ASCII.GetString(this.fAllBuf, 0, Math.Min(16, this.fAllBuf.Length));
+                    if (((verify.IndexOf("PRITEVO") >= 0) && (this.fAllBuf.Length >= 0x20) && (this.fAllBuf[16] == 3))) {
                         this.fWlanLen = this.byteArrayToUint32(this.fAllBuf, 20, true);
                         this.fApp0Len = this.byteArrayToUint32(this.fAllBuf, 24, true);
                         this.fApp1Len = this.byteArrayToUint32(this.fAllBuf, 28, true);
+                        if (((0x20L + (uint)this.fWlanLen + (uint)this.fApp0Len + (uint)this.fApp1Len) > this.fAllBuf.Length)) {
+                            MessageBox.Show("Please select a correct firmware binary file for your BribeRo module!", "File Verfication Error", MessageBoxButtons.OK);
+                            return;
+                        }
                         this.fAllLen = (((this.fWlanLen + this.fApp0Len) + this.fApp1Len) + 87);
                         this.fWlanBuf = new byte[((this.fWlanLen - 1) + 1)];
                         this.fApp0Buf = new byte[((this.fApp0Len - 1) + 1)];

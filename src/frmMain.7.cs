@@ -467,8 +467,12 @@ namespace IxdaFen
             //Set timeout
             if (swFW.ElapsedMilliseconds > 8000)
             {
-                swFW.Reset();
-                swFW.Start();
+                // the download request's timeout counts from the last packet, so its clock runs on
+                if (cmdState != 0x1E)
+                {
+                    swFW.Reset();
+                    swFW.Start();
+                }
                 switch (cmdState)
                 {
                     case 0x1D: // CMD_RESET_FACTORY
@@ -557,8 +561,8 @@ namespace IxdaFen
                 i = blkLen;
             }
 
-            HiDownReq.BundleLen = uint16tobytes(blkLen, true);
-            HiHdr.len = uint16tobytes(blkLen + 12, true);
+            HiDownReq.BundleLen = uint16tobytes((ushort)i, true);
+            HiHdr.len = uint16tobytes((ushort)(i + 12), true);
             HiDownReq.RamAddr = uint32ToByteArray((uint)(baseRam + iOffset), true);
             byte[] fPktBuf = new byte[i];
 
@@ -650,6 +654,7 @@ namespace IxdaFen
             {
                 SetTvNodeText(tv, sNd, cMdl.network.mac + "(" + Math.Truncate((double)(iUpLen * 100) / (double)fAllLen).ToString() + "%-FW-UP)");
                 swFW.Reset();
+                swFW.Start();
 
                 object objHdr = dat.Length >= 7 ? BytesToStructure(dat, 0, 7, "HI_HDR") : null;
                 hdr = objHdr == null ? new HI_HDR() : (HI_HDR)objHdr;

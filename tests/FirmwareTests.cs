@@ -86,6 +86,23 @@ namespace IxdaFen.Tests
 		}
 
 		[Fact]
+		public void ModuleFallingSilentEndsTheUploadWithATimeout()
+		{
+			Module m = Modules.Reset();
+			string file = App.TempFile("fw-silent.bin");
+			WriteFirmware(file);
+			m.FwAcks = 1;
+			using (App app = new App())
+			{
+				TreeNode nd = StartUpload(app, m, file);
+				Ui.Dialog(40000);
+				Assert.Equal("fw upload timeout!", Ui.Answer());
+				Assert.Equal(m.Mac + "(FW-UP-FAILURE)", Ui.Get(() => nd.Text));
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
 		public void ErrorIndicationShowsTheMessageOfItsCode()
 		{
 			Module m = Modules.Reset();
@@ -119,6 +136,7 @@ namespace IxdaFen.Tests
 				byte[] b = { 9, 0x78, 0x05, 0x00, 0x04 };
 				Assert.Equal(0x04000578, app.Call("byteArrayToUint32", b, 1, true));
 				Assert.Equal(0x78050004, app.Call("byteArrayToUint32", b, 1, false));
+				Assert.Equal(unchecked((int)0x80000001u), app.Call("byteArrayToUint32", new byte[] { 1, 0, 0, 0x80 }, 0, true));
 			}
 		}
 
