@@ -250,7 +250,7 @@ namespace IxdaFen
 
 		private AP_INFO[] parseAPs(string s)
 		{
-			AP_INFO[] aps = null;
+			AP_INFO[] aps = new AP_INFO[0];
 			if (s.Length > 0)
 			{
 				string[] lines = s.Split('\r');

@@ -56,7 +56,7 @@ namespace IxdaFen.Tests
 
 				frmMain.AP_INFO[] partial = (frmMain.AP_INFO[])app.Call("parseAPs", "BSSID SSID\r\n00:1d:73:a0:00:01, HomeAP\r\nNo.Of AP Found:1\r\n[OK]");
 				Assert.Null(partial[0].bssid);
-				Assert.Null(app.Call("parseAPs", "BSSID\r\nNo.Of AP Found:0\r\n[OK]"));
+				Assert.Empty((frmMain.AP_INFO[])app.Call("parseAPs", "BSSID\r\nNo.Of AP Found:0\r\n[OK]"));
 			}
 		}
 

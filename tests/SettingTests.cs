@@ -140,6 +140,22 @@ namespace IxdaFen.Tests
 		}
 
 		[Fact]
+		public void AModuleThatSeesNoApShowsAnEmptyList()
+		{
+			Module m = Modules.Reset();
+			m.APs = new AccessPoint[0];
+			using (App app = new App())
+			{
+				app.Search();
+				app.Select(m.Mac);
+				GroupBox gbApScan = app.Ctl<GroupBox>("gbApScan");
+				Assert.Equal("AP scan results (0)", Ui.Get(() => gbApScan.Text));
+				Ui.Run(() => { app.Ctl<TabControl>("tc").SelectedTab = app.Ctl<TabPage>("tpWifi"); gbApScan.Text = ""; app.Ctl<Button>("btnApScan").PerformClick(); });
+				Ui.WaitUntil(() => gbApScan.Text == "AP scan results (0)");
+			}
+		}
+
+		[Fact]
 		public void FactoryResetRestoresTheDefaultsOnlyAfterYes()
 		{
 			Module m = Modules.Reset();
