@@ -606,9 +606,9 @@ namespace IxdaFen
                 this.numNagle.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s4));
                 this.numScan.Value = new Decimal(Conversions.ToInteger(this.cMdl.uart.s5));
                 if (this.cMdl.flgDebug)
-                    this.chkDebug.Checked = false;
-                else
                     this.chkDebug.Checked = true;
+                else
+                    this.chkDebug.Checked = false;
             }
         }
 

@@ -283,11 +283,11 @@ namespace IxdaFen
         {
             if (chkDebug.Checked)
             {
-                cMdl.flgDebug = false;
+                cMdl.flgDebug = true;
             }
             else
             {
-                cMdl.flgDebug = true;
+                cMdl.flgDebug = false;
             }
         }
 

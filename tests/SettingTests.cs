@@ -103,7 +103,7 @@ namespace IxdaFen.Tests
 				m.Miss = "at+wm";
 				app.Click("tsbSet");
 				Ui.WaitUntil(() => m.Miss == null);
-				// at+xdum=0 (debug output box ticked) is lost: 8 s on, the same command goes again
+				// at+xdum=0 (debug output box not ticked) is lost: 8 s on, the same command goes again
 				m.Miss = "at+xdum";
 				byte[] ok = Encoding.ASCII.GetBytes("OK\r\n").Select(b => (byte)(b ^ 0xFF)).ToArray();
 				Ui.Post(() => app.Call("udpUni_DataArrival", ok.Length, ok, new IPEndPoint(m.Address, Module.Port), 0));
