@@ -621,7 +621,7 @@ namespace IxdaFen
 			udpUni.Bind(0);
 			string cmd = "at+wm=" + cMdl.wifi.mode;
 			UdpUnicast(cmd, udpUni);
-			setState = 1;
+			setState = S_AT_WM;
 			EnableToolStripButton(tsbSet, false);
 			tmrSet.Enabled = true;
 			swSet.Reset();

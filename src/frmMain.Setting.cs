@@ -23,7 +23,7 @@ namespace IxdaFen
 				this.stCnt = 0;
 				switch (this.setState)
 				{
-				case 1:
+				case S_AT_WM:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -31,7 +31,7 @@ namespace IxdaFen
 						this.UdpUnicast(cmdAtNdhcp, this.udpUni);
 						this.swSet.Reset();
 						this.swSet.Start();
-						this.setState = 2;
+						this.setState = S_AT_NDHCP;
 						return;
 					}
 					this.swSet.Reset();
@@ -40,7 +40,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting device operation mode failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 2:
+				case S_AT_NDHCP:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -70,7 +70,7 @@ namespace IxdaFen
 								this.cMdl.network.gateway
 							});
 							this.UdpUnicast(cmdAtNset, this.udpUni);
-							this.setState = 3;
+							this.setState = S_AT_NSET;
 						}
 						else
 						{
@@ -86,7 +86,7 @@ namespace IxdaFen
 								this.cMdl.uart.stopbit
 							});
 							this.UdpUnicast(cmdAtNset, this.udpUni);
-							this.setState = 5;
+							this.setState = S_ATB;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -98,7 +98,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting DHCP flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 3:
+				case S_AT_NSET:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -117,7 +117,7 @@ namespace IxdaFen
 						}
 						string cmdAtDnsSet = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
 						this.UdpUnicast(cmdAtDnsSet, this.udpUni);
-						this.setState = 4;
+						this.setState = S_AT_DNSSET;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -128,7 +128,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting network parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 4:
+				case S_AT_DNSSET:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -144,7 +144,7 @@ namespace IxdaFen
 							this.cMdl.uart.stopbit
 						});
 						this.UdpUnicast(cmdAtUart, this.udpUni);
-						this.setState = 5;
+						this.setState = S_ATB;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -155,13 +155,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting DNS server IP address failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 5:
+				case S_ATB:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtK = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
 						this.UdpUnicast(cmdAtK, this.udpUni);
-						this.setState = 6;
+						this.setState = S_AT_K;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -172,13 +172,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting UART parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 6:
+				case S_AT_K:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtR = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
 						this.UdpUnicast(cmdAtR, this.udpUni);
-						this.setState = 7;
+						this.setState = S_AT_R;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -189,13 +189,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting UART software flow control failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 7:
+				case S_AT_R:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtNauto = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
 						this.UdpUnicast(cmdAtNauto, this.udpUni);
-						this.setState = 8;
+						this.setState = S_AT_NAUTO;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -206,13 +206,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting UART hardware flow control failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 8:
+				case S_AT_NAUTO:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWauth = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
 						this.UdpUnicast(cmdAtWauth, this.udpUni);
-						this.setState = 9;
+						this.setState = S_AT_WAUTH;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -223,13 +223,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting remote host paramters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 9:
+				case S_AT_WAUTH:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWwpa = "at+wwpa=" + this.cMdl.security.wpa;
 						this.UdpUnicast(cmdAtWwpa, this.udpUni);
-						this.setState = 10;
+						this.setState = S_AT_WWPA;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -240,7 +240,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WiFi athentication methord failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 10:
+				case S_AT_WWPA:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -248,25 +248,25 @@ namespace IxdaFen
 						{
 							string cmdAtWwep = "at+wwep1=" + this.cMdl.security.wep1;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 11;
+							this.setState = S_AT_WWEP1;
 						}
 						else if (this.cMdl.security.wep2.Length == 10 | this.cMdl.security.wep2.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep2=" + this.cMdl.security.wep2;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 12;
+							this.setState = S_AT_WWEP2;
 						}
 						else if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 13;
+							this.setState = S_AT_WWEP3;
 						}
 						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 14;
+							this.setState = S_AT_WWEP4;
 						}
 						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
 						{
@@ -282,13 +282,13 @@ namespace IxdaFen
 								this.cMdl.security.eap.pwd
 							});
 							this.UdpUnicast(cmdAtWweap, this.udpUni);
-							this.setState = 15;
+							this.setState = S_AT_WEAPCONF;
 						}
 						else
 						{
 							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 							this.UdpUnicast(cmdAtXdum, this.udpUni);
-							this.setState = 16;
+							this.setState = S_AT_XDUM;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -300,7 +300,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WPA pass phrase failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 11:
+				case S_AT_WWEP1:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -308,19 +308,19 @@ namespace IxdaFen
 						{
 							string cmdAtWwep = "at+wwep2=" + this.cMdl.security.wep2;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 12;
+							this.setState = S_AT_WWEP2;
 						}
 						else if (this.cMdl.security.wep3.Length == 10 | this.cMdl.security.wep3.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 13;
+							this.setState = S_AT_WWEP3;
 						}
 						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 14;
+							this.setState = S_AT_WWEP4;
 						}
 						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
 						{
@@ -336,13 +336,13 @@ namespace IxdaFen
 								this.cMdl.security.eap.pwd
 							});
 							this.UdpUnicast(cmdAtWweap, this.udpUni);
-							this.setState = 15;
+							this.setState = S_AT_WEAPCONF;
 						}
 						else
 						{
 							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 							this.UdpUnicast(cmdAtXdum, this.udpUni);
-							this.setState = 16;
+							this.setState = S_AT_XDUM;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -354,7 +354,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WEP key 1 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 12:
+				case S_AT_WWEP2:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -362,13 +362,13 @@ namespace IxdaFen
 						{
 							string cmdAtWwep = "at+wwep3=" + this.cMdl.security.wep3;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 13;
+							this.setState = S_AT_WWEP3;
 						}
 						else if (this.cMdl.security.wep4.Length == 10 | this.cMdl.security.wep4.Length == 26)
 						{
 							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 14;
+							this.setState = S_AT_WWEP4;
 						}
 						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
 						{
@@ -384,13 +384,13 @@ namespace IxdaFen
 								this.cMdl.security.eap.pwd
 							});
 							this.UdpUnicast(cmdAtWweap, this.udpUni);
-							this.setState = 15;
+							this.setState = S_AT_WEAPCONF;
 						}
 						else
 						{
 							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 							this.UdpUnicast(cmdAtXdum, this.udpUni);
-							this.setState = 16;
+							this.setState = S_AT_XDUM;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -402,7 +402,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WEP key 2 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					break;
 				}
-				case 13:
+				case S_AT_WWEP3:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -410,7 +410,7 @@ namespace IxdaFen
 						{
 							string cmdAtWwep = "at+wwep4=" + this.cMdl.security.wep4;
 							this.UdpUnicast(cmdAtWwep, this.udpUni);
-							this.setState = 14;
+							this.setState = S_AT_WWEP4;
 						}
 						else if (this.cMdl.security.eap.userName.Length > 0 & this.cMdl.security.eap.pwd.Length > 0)
 						{
@@ -426,13 +426,13 @@ namespace IxdaFen
 								this.cMdl.security.eap.pwd
 							});
 							this.UdpUnicast(cmdAtWweap, this.udpUni);
-							this.setState = 15;
+							this.setState = S_AT_WEAPCONF;
 						}
 						else
 						{
 							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 							this.UdpUnicast(cmdAtXdum, this.udpUni);
-							this.setState = 16;
+							this.setState = S_AT_XDUM;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -444,7 +444,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WEP key 3 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 14:
+				case S_AT_WWEP4:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -462,13 +462,13 @@ namespace IxdaFen
 								this.cMdl.security.eap.pwd
 							});
 							this.UdpUnicast(cmdAtWweap, this.udpUni);
-							this.setState = 15;
+							this.setState = S_AT_WEAPCONF;
 						}
 						else
 						{
 							string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 							this.UdpUnicast(cmdAtXdum, this.udpUni);
-							this.setState = 16;
+							this.setState = S_AT_XDUM;
 						}
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -480,13 +480,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WEP key 4 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 15:
+				case S_AT_WEAPCONF:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtXdum = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
 						this.UdpUnicast(cmdAtXdum, this.udpUni);
-						this.setState = 16;
+						this.setState = S_AT_XDUM;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -497,13 +497,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting EAP configuration parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 16:
+				case S_AT_XDUM:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWrd = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
 						this.UdpUnicast(cmdAtWrd, this.udpUni);
-						this.setState = 17;
+						this.setState = S_AT_WREGDOMAIN;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -514,13 +514,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting debug message output flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 17:
+				case S_AT_WREGDOMAIN:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtWauto = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
 						this.UdpUnicast(cmdAtWauto, this.udpUni);
-						this.setState = 18;
+						this.setState = S_ATC;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -531,7 +531,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting regulatory domain failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 18:
+				case S_ATC:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -547,7 +547,7 @@ namespace IxdaFen
 							this.cMdl.wifi.autoChnl
 						});
 						this.UdpUnicast(cmdAtWregdomain, this.udpUni);
-						this.setState = 19;
+						this.setState = S_AT_WAUTO;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -558,13 +558,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting auto connection flag failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 19:
+				case S_AT_WAUTO:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS = "ats0=" + this.cMdl.uart.s0;
 						this.UdpUnicast(cmdAtS, this.udpUni);
-						this.setState = 20;
+						this.setState = S_ATS0;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -575,13 +575,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WiFi auto association parameters failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 20:
+				case S_ATS0:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS2 = "ats1=" + this.cMdl.uart.s1;
 						this.UdpUnicast(cmdAtS2, this.udpUni);
-						this.setState = 21;
+						this.setState = S_ATS1;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -592,13 +592,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting network connection timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 21:
+				case S_ATS1:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS3 = "ats2=" + this.cMdl.uart.s2;
 						this.UdpUnicast(cmdAtS3, this.udpUni);
-						this.setState = 22;
+						this.setState = S_ATS2;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -609,13 +609,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting WiFi auto association timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 22:
+				case S_ATS2:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS4 = "ats4=" + this.cMdl.uart.s4;
 						this.UdpUnicast(cmdAtS4, this.udpUni);
-						this.setState = 24;
+						this.setState = S_ATS4;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -626,13 +626,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting TCP connection timer out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 24:
+				case S_ATS4:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtS5 = "ats5=" + this.cMdl.uart.s5;
 						this.UdpUnicast(cmdAtS5, this.udpUni);
-						this.setState = 25;
+						this.setState = S_ATS5;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -643,13 +643,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting Nagle algorithm wait time failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 25:
+				case S_ATS5:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtW = "at&w0";
 						this.UdpUnicast(cmdAtW, this.udpUni);
-						this.setState = 26;
+						this.setState = S_ATW;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -660,13 +660,13 @@ namespace IxdaFen
 					Interaction.MsgBox("Setting scan time out failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 26:
+				case S_ATW:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
 						string cmdAtY = "at&y0";
 						this.UdpUnicast(cmdAtY, this.udpUni);
-						this.setState = 27;
+						this.setState = S_ATY;
 						this.swSet.Reset();
 						this.swSet.Start();
 						return;
@@ -677,7 +677,7 @@ namespace IxdaFen
 					Interaction.MsgBox("Write active profile to profile 0 failed.\r\n" + text, MsgBoxStyle.OkOnly, null);
 					return;
 				}
-				case 27:
+				case S_ATY:
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
@@ -686,7 +686,7 @@ namespace IxdaFen
 						this.EnableToolStripButton(this.tsbSet, true);
 						this.swSet.Reset();
 						this.swSet.Stop();
-						this.setState = -1;
+						this.setState = S_AT_NULL;
 						return;
 					}
 					this.swSet.Reset();

@@ -126,7 +126,7 @@ namespace IxdaFen
             {
                 switch (this.setState)
                 {
-                    case 1:
+                    case S_AT_WM:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wm=" + this.cMdl.wifi.mode;
@@ -137,7 +137,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 2:
+                    case S_AT_NDHCP:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, (object)"1", (object)"0")));
@@ -148,7 +148,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 3:
+                    case S_AT_NSET:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+nset=" + this.cMdl.network.lIp + "," + this.cMdl.network.subnet + "," + this.cMdl.network.gateway;
@@ -159,7 +159,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 4:
+                    case S_AT_DNSSET:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
@@ -170,7 +170,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 5:
+                    case S_ATB:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "atb=" + this.cMdl.uart.baudrate + "," + this.cMdl.uart.databit + "," + this.cMdl.uart.parity.ToLower() + "," + this.cMdl.uart.stopbit;
@@ -181,7 +181,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 6:
+                    case S_AT_K:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, (object)"1", (object)"0")));
@@ -192,7 +192,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 7:
+                    case S_AT_R:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, (object)"1", (object)"0")));
@@ -203,7 +203,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 8:
+                    case S_AT_NAUTO:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject((object)"at+nauto=", Interaction.IIf(this.cMdl.network.isServer, (object)"1", (object)"0")), (object)","), Interaction.IIf(this.cMdl.network.isTCP, (object)"1", (object)"0")), (object)","), (object)this.cMdl.network.rIp), (object)","), Interaction.IIf(this.cMdl.network.isServer, (object)this.cMdl.network.lPort.ToString(), (object)this.cMdl.network.rPort.ToString())));
@@ -214,7 +214,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 9:
+                    case S_AT_WAUTH:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
@@ -225,7 +225,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 10:
+                    case S_AT_WWPA:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wwpa=" + this.cMdl.security.wpa;
@@ -236,7 +236,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 11:
+                    case S_AT_WWEP1:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wwep1=" + this.cMdl.security.wep1;
@@ -247,7 +247,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 12:
+                    case S_AT_WWEP2:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wwep2=" + this.cMdl.security.wep2;
@@ -258,7 +258,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 13:
+                    case S_AT_WWEP3:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wwep3=" + this.cMdl.security.wep3;
@@ -269,7 +269,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 14:
+                    case S_AT_WWEP4:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wwep4=" + this.cMdl.security.wep4;
@@ -280,7 +280,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 15:
+                    case S_AT_WEAPCONF:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+weapconf=" + this.cMdl.security.eap.outerAuth + "," + this.cMdl.security.eap.InnerAuth + "," + this.cMdl.security.eap.userName + "," + this.cMdl.security.eap.pwd;
@@ -291,7 +291,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 16:
+                    case S_AT_XDUM:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"1", (object)"0")));
@@ -302,7 +302,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 17:
+                    case S_AT_WREGDOMAIN:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
@@ -313,7 +313,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 18:
+                    case S_ATC:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"ATC", Interaction.IIf(this.cMdl.wifi.isAuto, (object)"1", (object)"0")));
@@ -324,7 +324,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 19:
+                    case S_AT_WAUTO:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at+wauto=" + this.cMdl.wifi.autoMode + "," + this.cMdl.wifi.autoSsid + "," + this.cMdl.wifi.autoBssid + "," + this.cMdl.wifi.autoChnl;
@@ -335,7 +335,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 20:
+                    case S_ATS0:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "ats0=" + this.cMdl.uart.s0;
@@ -346,7 +346,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 21:
+                    case S_ATS1:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "ats1=" + this.cMdl.uart.s1;
@@ -357,7 +357,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 22:
+                    case S_ATS2:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "ats2=" + this.cMdl.uart.s2;
@@ -368,7 +368,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 24:
+                    case S_ATS4:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "ats4=" + this.cMdl.uart.s4;
@@ -379,7 +379,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 25:
+                    case S_ATS5:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "ats5=" + this.cMdl.uart.s5;
@@ -390,7 +390,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 26:
+                    case S_ATW:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at&w0";
@@ -401,7 +401,7 @@ namespace IxdaFen
                             break;
                         }
                         break;
-                    case 27:
+                    case S_ATY:
                         if (this.stCnt < (short)5)
                         {
                             string message1 = "at&y0";
