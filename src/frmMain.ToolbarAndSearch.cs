@@ -78,7 +78,7 @@ namespace IxdaFen {
                 this.udpApScan.isBroadcast = false;
                 this.udpApScan.Bind(0);
                 this.udpApScan.RemoteEP = this.cMdl.ipep;
-                this.cmdState = 29;
+                this.cmdState = S_FACTORY_RESET;
                 this.tmrFw.Enabled = true;
                 this.swFW.Reset();
                 this.swFW.Start();

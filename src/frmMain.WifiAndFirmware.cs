@@ -468,15 +468,15 @@ namespace IxdaFen
             if (swFW.ElapsedMilliseconds > 8000)
             {
                 // the download request's timeout counts from the last packet, so its clock runs on
-                if (cmdState != 0x1E)
+                if (cmdState != S_FW_UPLOADING)
                 {
                     swFW.Reset();
                     swFW.Start();
                 }
                 switch (cmdState)
                 {
-                    case 0x1D: // CMD_RESET_FACTORY
-                               // Retry 5 times
+                    case S_FACTORY_RESET:
+                        // Retry 5 times
                         if (stCnt < 5)
                         {
                             stCnt += 1;
@@ -484,8 +484,8 @@ namespace IxdaFen
                             UdpUnicast(strData, udpApScan);
                         }
                         break;
-                    case 0x1C: // CMD_FW_DOWNLOAD
-                               // Retry 5 times
+                    case S_FW_UPLOAD:
+                        // Retry 5 times
                         if (stCnt < 5)
                         {
                             stCnt += 1;
@@ -493,7 +493,7 @@ namespace IxdaFen
                             FwUpload(nScip, 6001, 6001);
                         }
                         break;
-                    case 0x1E: // CMD_SEND_DOWNLOAD_REQ
+                    case S_FW_UPLOADING:
                         if (swFW.ElapsedMilliseconds > 16000)
                         {
                             tmrFw.Enabled = false;
@@ -644,7 +644,7 @@ namespace IxdaFen
                 tmrFw.Enabled = true;
                 swFW.Reset();
                 swFW.Start();
-                cmdState = 0x1E; // CMD_SEND_DOWNLOAD_REQ
+                cmdState = S_FW_UPLOADING;
                 Thread.Sleep(200);
                 isFirstData = false;
                 SendFirstPacket(fState, 0, RemoteEP);
