@@ -39,7 +39,7 @@ namespace IxdaFen
                 {
                     switch (this.curState[index])
                     {
-                        case BRIBERO_COMMAND.ST_SRCH_STEP1:
+                        case STATE_NSTAT:
                             if (this.rsCnt[index] < (short)5)
                             {
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
@@ -53,7 +53,7 @@ namespace IxdaFen
                             this.sw[index].Stop();
                             this.Sck[index].Close();
                             break;
-                        case BRIBERO_COMMAND.ST_SRCH_STEP2:
+                        case STATE_VER:
                             if (this.rsCnt[index] < (short)5)
                             {
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
@@ -67,7 +67,7 @@ namespace IxdaFen
                             this.sw[index].Stop();
                             this.Sck[index].Close();
                             break;
-                        case BRIBERO_COMMAND.ST_SRCH_STEP3:
+                        case STATE_PROFILE:
                             if (this.rsCnt[index] < (short)5)
                             {
                                 this.sProfile[index] = "";
@@ -82,7 +82,7 @@ namespace IxdaFen
                             this.sw[index].Stop();
                             this.Sck[index].Close();
                             break;
-                        case BRIBERO_COMMAND.ST_SRCH_STEP4:
+                        case STATE_APSCAN:
                             if (this.rsCnt[index] < (short)5)
                             {
                                 this.sAP[index] = "";
@@ -97,7 +97,7 @@ namespace IxdaFen
                             this.sw[index].Stop();
                             this.Sck[index].Close();
                             break;
-                        case BRIBERO_COMMAND.ST_SRCH_STEP5:
+                        case STATE_REGDOMAIN:
                             if (this.rsCnt[index] < (short)5)
                             {
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);

@@ -115,7 +115,7 @@ namespace IxdaFen {
                     this.Sck[sckIndex].isBroadcast = false;
                     this.Sck[sckIndex].Bind(0);
                     this.Sck[sckIndex].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), 255), RemoteEP);
-                    this.curState[sckIndex] = 1;
+                    this.curState[sckIndex] = STATE_NSTAT;
                     this.Sck[sckIndex].RemoteEP = RemoteEP;
                     this.lstMdl[sckIndex].ipep = RemoteEP;
                     this.sw[sckIndex].Reset();
@@ -136,16 +136,16 @@ namespace IxdaFen {
             string strData = Encoding.ASCII.GetString(byteData).Trim();
             if ((strData.Length > 0)) {
                 switch (this.curState[index]) {
-                    case 1:
+                    case STATE_NSTAT:
                         this.parseNstat(strData, index);
-                        this.curState[index] = 3;
+                        this.curState[index] = STATE_PROFILE;
                         this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), 255), RemoteEP);
                         this.sw[index].Reset();
                         this.sw[index].Start();
                         this.rsCnt[index] = 0;
                         this.sProfile[index] = "";
                         break;
-                    case 3:
+                    case STATE_PROFILE:
                         this.sProfile[index] = (this.sProfile[index] + strData);
                         string checkText = "";
                         checkText = this.sProfile[index].Substring((this.sProfile[index].Length - 4), 4);
@@ -153,7 +153,7 @@ namespace IxdaFen {
                             string settingText = "";
                             settingText = this.GetMidStr(this.sProfile[index], "ACTIVE PROFILE", "\r\n\r\n").Trim();
                             this.parseProfile(settingText, index);
-                            curState[index] = 4;
+                            curState[index] = STATE_APSCAN;
                             Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), MAX_SCK), RemoteEP);
                             sw[index].Reset();
                             sw[index].Start();
@@ -162,13 +162,13 @@ namespace IxdaFen {
                         }
                         this.sAP[index] = "";
                         break;
-                    case 4:
+                    case STATE_APSCAN:
                         this.sAP[index] = (this.sAP[index] + strData);
                         string tmpST1 = this.sAP[index].Substring((this.sAP[index].Length - 4), 4);
                         string tmpST2 = this.sAP[index].Substring(0, 5);
                         if (((string.Compare(tmpST1, "[OK]", false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
                             this.lstMdl[index].APs = this.parseAPs(sAP[index]);
-                            this.curState[index] = 5;
+                            this.curState[index] = STATE_REGDOMAIN;
                             this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), MAX_SCK), RemoteEP);
                             this.sw[index].Reset();
                             this.sw[index].Start();
@@ -176,7 +176,7 @@ namespace IxdaFen {
                             this.sAP[index] = "";
                         }
                         break;
-                    case 5:
+                    case STATE_REGDOMAIN:
                         string regDomainState;
                         if ((strData.Length > 0)) {
                             regDomainState = this.GetMidStr(strData, "=", "[OK]").Trim();
@@ -190,14 +190,14 @@ namespace IxdaFen {
                             } else {
                                 this.lstMdl[index].wifi.regDomain = 1;
                             }
-                            this.curState[index] = 2;
+                            this.curState[index] = STATE_VER;
                             this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), MAX_SCK), RemoteEP);
                             this.sw[index].Reset();
                             this.sw[index].Start();
                             this.rsCnt[index] = 0;
                         }
                         break;
-                    case 2:
+                    case STATE_VER:
                         if ((strData.Length > 0)) {
                             string[] strDevInfo;
                             strDevInfo = strData.Trim().Split('\r');
@@ -209,7 +209,7 @@ namespace IxdaFen {
                                 this.lstMdl[index].ver = "Unknown";
                             }
                             this.Sck[index].Close();
-                            this.curState[index] = 0;
+                            this.curState[index] = STATE_NULL;
                             this.tvAddNode(this.tv, this.rtNode, this.lstMdl[index]);
                             this.sw[index].Reset();
                             this.sw[index].Start();
