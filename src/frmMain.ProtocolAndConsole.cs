@@ -730,8 +730,8 @@ namespace IxdaFen
 		private void frmMain_Load(object sender, EventArgs e)
 		{
 			Text = "BribeRo Configuration Tool Ver1.2";
-			RegisterHotKey(Handle, 100, 0, 114);
-			RegisterHotKey(Handle, 200, 0, 115);
+			RegisterHotKey(Handle, 100, 0, (int)Keys.F3);
+			RegisterHotKey(Handle, 200, 0, (int)Keys.F4);
 			udpCmd = new clsSckUDP();
 			udpCmd.isBroadcast = false;
 			broadcastEndpoint = new IPEndPoint(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["SearchAddress"]), 5001);

@@ -12,7 +12,7 @@ namespace IxdaFen
 	{
 		private void udpUni_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index)
 		{
-			byte[] array = this.xorCipher(dat, 255);
+			byte[] array = this.xorCipher(dat, byte.MaxValue);
 			if (array[array.Length - 1] == 0)
 			{
 				array[array.Length - 1] = 13;

@@ -15,9 +15,9 @@ namespace IxdaFen
 
         private void tmrSearch_Tick(object sender, EventArgs e)
         {
-            if (this.swSrch.ElapsedMilliseconds > (long)2000)
+            if (this.swSrch.ElapsedMilliseconds > SEARCH_ALL_TIMEOUT)
             {
-                if (this.srchCnt < (short)3)
+                if (this.srchCnt < MAX_SEARCH_RETRY)
                 {
                     this.SearchAll();
                     this.srchCnt = (short)checked(this.srchCnt + (short)1);
@@ -35,14 +35,14 @@ namespace IxdaFen
             int index = 0;
             do
             {
-                if (this.sw[index] != null && this.sw[index].ElapsedMilliseconds > 8000L)
+                if (this.sw[index] != null && this.sw[index].ElapsedMilliseconds > RETRY_TIMEOUT)
                 {
                     switch (this.curState[index])
                     {
                         case STATE_NSTAT:
-                            if (this.rsCnt[index] < (short)5)
+                            if (this.rsCnt[index] < MAX_RESEND_CNT)
                             {
-                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
                                 this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
@@ -54,9 +54,9 @@ namespace IxdaFen
                             this.Sck[index].Close();
                             break;
                         case STATE_VER:
-                            if (this.rsCnt[index] < (short)5)
+                            if (this.rsCnt[index] < MAX_RESEND_CNT)
                             {
-                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
                                 this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
@@ -68,10 +68,10 @@ namespace IxdaFen
                             this.Sck[index].Close();
                             break;
                         case STATE_PROFILE:
-                            if (this.rsCnt[index] < (short)5)
+                            if (this.rsCnt[index] < MAX_RESEND_CNT)
                             {
                                 this.sProfile[index] = "";
-                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
                                 this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
@@ -83,10 +83,10 @@ namespace IxdaFen
                             this.Sck[index].Close();
                             break;
                         case STATE_APSCAN:
-                            if (this.rsCnt[index] < (short)5)
+                            if (this.rsCnt[index] < MAX_RESEND_CNT)
                             {
                                 this.sAP[index] = "";
-                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
                                 this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
@@ -98,9 +98,9 @@ namespace IxdaFen
                             this.Sck[index].Close();
                             break;
                         case STATE_REGDOMAIN:
-                            if (this.rsCnt[index] < (short)5)
+                            if (this.rsCnt[index] < MAX_RESEND_CNT)
                             {
-                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), frmMain.MAX_SCK), this.Sck[index].RemoteEP);
+                                this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
                                 this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
@@ -122,12 +122,12 @@ namespace IxdaFen
 
         private void tmrSet_Tick(object sender, EventArgs e)
         {
-            if (this.swSet.ElapsedMilliseconds > 8000L)
+            if (this.swSet.ElapsedMilliseconds > RETRY_TIMEOUT)
             {
                 switch (this.setState)
                 {
                     case S_AT_WM:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wm=" + this.cMdl.wifi.mode;
                             this.UdpUnicast(message1, this.udpUni);
@@ -138,7 +138,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_NDHCP:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
@@ -149,7 +149,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_NSET:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+nset=" + this.cMdl.network.lIp + "," + this.cMdl.network.subnet + "," + this.cMdl.network.gateway;
                             this.UdpUnicast(message1, this.udpUni);
@@ -160,7 +160,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_DNSSET:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
                             this.UdpUnicast(message1, this.udpUni);
@@ -171,7 +171,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATB:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "atb=" + this.cMdl.uart.baudrate + "," + this.cMdl.uart.databit + "," + this.cMdl.uart.parity.ToLower() + "," + this.cMdl.uart.stopbit;
                             this.UdpUnicast(message1, this.udpUni);
@@ -182,7 +182,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_K:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
@@ -193,7 +193,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_R:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
@@ -204,7 +204,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_NAUTO:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject((object)"at+nauto=", Interaction.IIf(this.cMdl.network.isServer, (object)"1", (object)"0")), (object)","), Interaction.IIf(this.cMdl.network.isTCP, (object)"1", (object)"0")), (object)","), (object)this.cMdl.network.rIp), (object)","), Interaction.IIf(this.cMdl.network.isServer, (object)this.cMdl.network.lPort.ToString(), (object)this.cMdl.network.rPort.ToString())));
                             this.UdpUnicast(message1, this.udpUni);
@@ -215,7 +215,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WAUTH:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
                             this.UdpUnicast(message1, this.udpUni);
@@ -226,7 +226,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WWPA:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wwpa=" + this.cMdl.security.wpa;
                             this.UdpUnicast(message1, this.udpUni);
@@ -237,7 +237,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WWEP1:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wwep1=" + this.cMdl.security.wep1;
                             this.UdpUnicast(message1, this.udpUni);
@@ -248,7 +248,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WWEP2:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wwep2=" + this.cMdl.security.wep2;
                             this.UdpUnicast(message1, this.udpUni);
@@ -259,7 +259,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WWEP3:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wwep3=" + this.cMdl.security.wep3;
                             this.UdpUnicast(message1, this.udpUni);
@@ -270,7 +270,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WWEP4:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wwep4=" + this.cMdl.security.wep4;
                             this.UdpUnicast(message1, this.udpUni);
@@ -281,7 +281,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WEAPCONF:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+weapconf=" + this.cMdl.security.eap.outerAuth + "," + this.cMdl.security.eap.InnerAuth + "," + this.cMdl.security.eap.userName + "," + this.cMdl.security.eap.pwd;
                             this.UdpUnicast(message1, this.udpUni);
@@ -292,7 +292,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_XDUM:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
@@ -303,7 +303,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WREGDOMAIN:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
                             this.UdpUnicast(message1, this.udpUni);
@@ -314,7 +314,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATC:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"ATC", Interaction.IIf(this.cMdl.wifi.isAuto, (object)"1", (object)"0")));
                             this.UdpUnicast(message1, this.udpUni);
@@ -325,7 +325,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_AT_WAUTO:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at+wauto=" + this.cMdl.wifi.autoMode + "," + this.cMdl.wifi.autoSsid + "," + this.cMdl.wifi.autoBssid + "," + this.cMdl.wifi.autoChnl;
                             this.UdpUnicast(message1, this.udpUni);
@@ -336,7 +336,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATS0:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "ats0=" + this.cMdl.uart.s0;
                             this.UdpUnicast(message1, this.udpUni);
@@ -347,7 +347,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATS1:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "ats1=" + this.cMdl.uart.s1;
                             this.UdpUnicast(message1, this.udpUni);
@@ -358,7 +358,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATS2:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "ats2=" + this.cMdl.uart.s2;
                             this.UdpUnicast(message1, this.udpUni);
@@ -369,7 +369,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATS4:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "ats4=" + this.cMdl.uart.s4;
                             this.UdpUnicast(message1, this.udpUni);
@@ -380,7 +380,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATS5:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "ats5=" + this.cMdl.uart.s5;
                             this.UdpUnicast(message1, this.udpUni);
@@ -391,7 +391,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATW:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at&w0";
                             this.UdpUnicast(message1, this.udpUni);
@@ -402,7 +402,7 @@ namespace IxdaFen
                         }
                         break;
                     case S_ATY:
-                        if (this.stCnt < (short)5)
+                        if (this.stCnt < MAX_RESEND_CNT)
                         {
                             string message1 = "at&y0";
                             this.UdpUnicast(message1, this.udpUni);

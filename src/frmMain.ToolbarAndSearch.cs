@@ -47,7 +47,7 @@ namespace IxdaFen {
                         {
                             this.sckOTA = new clsSckUDP();
                             this.sckOTA.isBroadcast = false;
-                            this.sckOTA.Bind(6001);
+                            this.sckOTA.Bind(lPort);
                         }
                         this.isFirstData = true;
                         this.iOffset = 0;
@@ -56,7 +56,7 @@ namespace IxdaFen {
                         this.swFW.Reset();
                         this.swFW.Start();
                         this.stCnt = 0;
-                        FwUpload(scanApIp, 6001, 6001);
+                        FwUpload(scanApIp, lPort, rPort);
                         SetTvNodeText(this.tv, this.sNd, (this.cMdl.network.mac + "(FW-UP-STARTED)"));
                         this.HiHdr = default(HI_HDR);
                         this.HiHdr.unknown = 5;
@@ -103,7 +103,7 @@ namespace IxdaFen {
         }
 
         private void udp_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index) {
-            byte[] byteData = this.xorCipher(dat, 255);
+            byte[] byteData = this.xorCipher(dat, byte.MaxValue);
             if ((byteData[(byteData.Length - 1)] == 0)) {
                 byteData[(byteData.Length - 1)] = 13;
             }
@@ -111,10 +111,10 @@ namespace IxdaFen {
             if ((strData.Length == 23)) {
                 string strMac = this.GetMidStr(strData, "", "\r\n");
                 if ((strMac.Length == 17)) {
-                    int sckIndex = this.GetFreeSckIndex(255);
+                    int sckIndex = this.GetFreeSckIndex(MAX_SCK);
                     this.Sck[sckIndex].isBroadcast = false;
                     this.Sck[sckIndex].Bind(0);
-                    this.Sck[sckIndex].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), 255), RemoteEP);
+                    this.Sck[sckIndex].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), byte.MaxValue), RemoteEP);
                     this.curState[sckIndex] = STATE_NSTAT;
                     this.Sck[sckIndex].RemoteEP = RemoteEP;
                     this.lstMdl[sckIndex].ipep = RemoteEP;
@@ -129,7 +129,7 @@ namespace IxdaFen {
         }
 
         private void WorkerSockets_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index) {
-            byte[] byteData = this.xorCipher(dat, 255);
+            byte[] byteData = this.xorCipher(dat, byte.MaxValue);
             if ((byteData[(byteData.Length - 1)] == 0)) {
                 byteData[(byteData.Length - 1)] = 13;
             }
@@ -139,7 +139,7 @@ namespace IxdaFen {
                     case STATE_NSTAT:
                         this.parseNstat(strData, index);
                         this.curState[index] = STATE_PROFILE;
-                        this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), 255), RemoteEP);
+                        this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), byte.MaxValue), RemoteEP);
                         this.sw[index].Reset();
                         this.sw[index].Start();
                         this.rsCnt[index] = 0;
@@ -149,12 +149,12 @@ namespace IxdaFen {
                         this.sProfile[index] = (this.sProfile[index] + strData);
                         string checkText = "";
                         checkText = this.sProfile[index].Substring((this.sProfile[index].Length - 4), 4);
-                        if (string.Compare(checkText, "[OK]", false) == 0) {
+                        if (string.Compare(checkText, RET_OK, false) == 0) {
                             string settingText = "";
                             settingText = this.GetMidStr(this.sProfile[index], "ACTIVE PROFILE", "\r\n\r\n").Trim();
                             this.parseProfile(settingText, index);
                             curState[index] = STATE_APSCAN;
-                            Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), MAX_SCK), RemoteEP);
+                            Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), byte.MaxValue), RemoteEP);
                             sw[index].Reset();
                             sw[index].Start();
                             rsCnt[index] = 0;
@@ -166,10 +166,10 @@ namespace IxdaFen {
                         this.sAP[index] = (this.sAP[index] + strData);
                         string tmpST1 = this.sAP[index].Substring((this.sAP[index].Length - 4), 4);
                         string tmpST2 = this.sAP[index].Substring(0, 5);
-                        if (((string.Compare(tmpST1, "[OK]", false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
+                        if (((string.Compare(tmpST1, RET_OK, false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
                             this.lstMdl[index].APs = this.parseAPs(sAP[index]);
                             this.curState[index] = STATE_REGDOMAIN;
-                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), MAX_SCK), RemoteEP);
+                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), byte.MaxValue), RemoteEP);
                             this.sw[index].Reset();
                             this.sw[index].Start();
                             this.rsCnt[index] = 0;
@@ -179,7 +179,7 @@ namespace IxdaFen {
                     case STATE_REGDOMAIN:
                         string regDomainState;
                         if ((strData.Length > 0)) {
-                            regDomainState = this.GetMidStr(strData, "=", "[OK]").Trim();
+                            regDomainState = this.GetMidStr(strData, "=", RET_OK).Trim();
                             string TVAR = regDomainState;
                             if ((TVAR == "FCC")) {
                                 this.lstMdl[index].wifi.regDomain = 0;
@@ -191,7 +191,7 @@ namespace IxdaFen {
                                 this.lstMdl[index].wifi.regDomain = 1;
                             }
                             this.curState[index] = STATE_VER;
-                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), MAX_SCK), RemoteEP);
+                            this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), byte.MaxValue), RemoteEP);
                             this.sw[index].Reset();
                             this.sw[index].Start();
                             this.rsCnt[index] = 0;

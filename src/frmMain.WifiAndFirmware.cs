@@ -376,7 +376,7 @@ namespace IxdaFen
         {
             byte[] rcvBuf;
             string rcv;
-            rcvBuf = xorCipher(dat, MAX_SCK);
+            rcvBuf = xorCipher(dat, byte.MaxValue);
             if (rcvBuf.Length > 0 && rcvBuf[rcvBuf.Length - 1] == 0)
             {
                 rcvBuf[rcvBuf.Length - 1] = 13;
@@ -465,7 +465,7 @@ namespace IxdaFen
         private void tmrFw_Tick(object sender, EventArgs e)
         {
             //Set timeout
-            if (swFW.ElapsedMilliseconds > 8000)
+            if (swFW.ElapsedMilliseconds > RETRY_TIMEOUT)
             {
                 // the download request's timeout counts from the last packet, so its clock runs on
                 if (cmdState != S_FW_UPLOADING)
@@ -477,7 +477,7 @@ namespace IxdaFen
                 {
                     case S_FACTORY_RESET:
                         // Retry 5 times
-                        if (stCnt < 5)
+                        if (stCnt < MAX_RESEND_CNT)
                         {
                             stCnt += 1;
                             string strData = ("at&f");
@@ -486,11 +486,11 @@ namespace IxdaFen
                         break;
                     case S_FW_UPLOAD:
                         // Retry 5 times
-                        if (stCnt < 5)
+                        if (stCnt < MAX_RESEND_CNT)
                         {
                             stCnt += 1;
                             string nScip = GetSameSubnetIP(cMdl.ipep.Address.ToString());
-                            FwUpload(nScip, 6001, 6001);
+                            FwUpload(nScip, lPort, rPort);
                         }
                         break;
                     case S_FW_UPLOADING:
@@ -510,7 +510,7 @@ namespace IxdaFen
         //Sck
         private void sckFwCmd_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index)
         {
-            byte[] rcvBuf = xorCipher(dat, MAX_SCK);
+            byte[] rcvBuf = xorCipher(dat, byte.MaxValue);
             if (rcvBuf.Length > 0 && rcvBuf[rcvBuf.Length - 1] == 0)
             {
                 rcvBuf[rcvBuf.Length - 1] = 13;
@@ -588,17 +588,17 @@ namespace IxdaFen
             switch (sState)
             {
                 case "WLAN":
-                    flashAddr = 0x03000000;
+                    flashAddr = WLANFlashAddr;
                     len = (uint)fWlanLen;
                     chkSum = chkSumWlan;
                     break;
                 case "APP0":
-                    flashAddr = 0x06000000;
+                    flashAddr = APP0FlashAddr;
                     len = (uint)fApp0Len;
                     chkSum = chkSumApp0;
                     break;
                 case "APP1":
-                    flashAddr = 0x08000000;
+                    flashAddr = APP1FlashAddr;
                     len = (uint)fApp1Len;
                     chkSum = chkSumApp1;
                     break;
@@ -611,12 +611,12 @@ namespace IxdaFen
             {
                 CpyReq.OpCode = 0x02; // # COPY_REQ) // - More_file flag?
             }
-            CpyReq.SeqNbr = Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr + 1 > MAX_SCK, 0, ackMsg.SeqNbr + 1));
+            CpyReq.SeqNbr = Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr + 1 > byte.MaxValue, 0, ackMsg.SeqNbr + 1));
             CpyReq.FlashAddr = uint32ToByteArray(flashAddr, true);
             CpyReq.len = uint32ToByteArray(len, true);
             CpyReq.RamAddr = uint32ToByteArray(baseRam, true);
             CpyReq.Checksum = uint32ToByteArray(chkSum, true);
-            CpyReq.SwapFlashAddr = uint32ToByteArray(0x06000000, true);
+            CpyReq.SwapFlashAddr = uint32ToByteArray(swapAddr, true);
 
             encodedHiHdr = StructureToBytes(hiHdr);
             encodedHiReq = StructureToBytes(CpyReq);
@@ -679,7 +679,7 @@ namespace IxdaFen
                                     {
                                         i = fCurLen - iOffset;
                                     }
-                                    HiDownReq.SeqNbr = Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr + 1 > MAX_SCK, 0, ackMsg.SeqNbr + 1));
+                                    HiDownReq.SeqNbr = Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr + 1 > byte.MaxValue, 0, ackMsg.SeqNbr + 1));
                                     HiDownReq.BundleLen = uint16tobytes((ushort)i, true);
                                     HiHdr.len = uint16tobytes((ushort)(i + 12), true);
                                     HiDownReq.RamAddr = uint32ToByteArray((uint)(baseRam + iOffset), true);
@@ -736,14 +736,14 @@ namespace IxdaFen
                                         isCpySeqSent = false;
                                         fState = "APP1";
                                         Thread.Sleep(SEARCH_ALL_TIMEOUT);
-                                        SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == MAX_SCK, 0, ackMsg.SeqNbr + 1)), RemoteEP);
+                                        SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == byte.MaxValue, 0, ackMsg.SeqNbr + 1)), RemoteEP);
                                         break;
                                     case "APP1":
                                         iOffset = 0;
                                         isCpySeqSent = false;
                                         fState = "WLAN";
                                         Thread.Sleep(SEARCH_ALL_TIMEOUT);
-                                        SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == MAX_SCK, 0, ackMsg.SeqNbr + 1)), RemoteEP);
+                                        SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == byte.MaxValue, 0, ackMsg.SeqNbr + 1)), RemoteEP);
                                         break;
                                 }
                             }
