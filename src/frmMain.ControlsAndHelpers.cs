@@ -319,7 +319,7 @@ namespace IxdaFen
 
 			IntPtr unmanagedBytes = Marshal.AllocHGlobal(PtrSize);
 
-			tmp = new byte[len - 1 + 1];
+			tmp = new byte[len];
 			Array.ConstrainedCopy(dat, index, tmp, 0, len);
 
 			try
@@ -361,7 +361,7 @@ namespace IxdaFen
 
 			try
 			{
-				PtrSize = Marshal.SizeOf(RuntimeHelpers.GetObjectValue(obj));
+				PtrSize = Marshal.SizeOf(obj);
 			}
 			catch (Exception ex)
 			{
@@ -372,10 +372,10 @@ namespace IxdaFen
 			unmanagedBytes = Marshal.AllocHGlobal(PtrSize);
 			try
 			{
-				Marshal.StructureToPtr(RuntimeHelpers.GetObjectValue(obj), unmanagedBytes, true);
+				Marshal.StructureToPtr(obj, unmanagedBytes, true);
 				byte[] managedBytes;
 
-				managedBytes = new byte[PtrSize - 1 + 1];
+				managedBytes = new byte[PtrSize];
 				Marshal.Copy(unmanagedBytes, managedBytes, 0, PtrSize);
 				return managedBytes;
 			}
@@ -431,13 +431,11 @@ namespace IxdaFen
 			}
 			else
 			{
-				TreeNode tNode = new TreeNode();
 				foreach (TreeNode curTn in pNode.Nodes)
 				{
-					tNode = curTn;
-					if (Operators.CompareString(tNode.Name, mdl.network.mac, false) == 0)
+					if (Operators.CompareString(curTn.Name, mdl.network.mac, false) == 0)
 					{
-						pNode.Nodes.Remove(tNode);
+						pNode.Nodes.Remove(curTn);
 						break;
 					}
 				}
@@ -553,8 +551,7 @@ namespace IxdaFen
 					{
 						return "";
 					} else {
-						var tmpStr2 = tmpStr1.Substring(0, eIdx);
-						return tmpStr2;
+						return tmpStr1.Substring(0, eIdx);
 					}
 				}
 			} else {

@@ -28,7 +28,7 @@ namespace IxdaFen
 					{
 						if (fields[0].Length > 0)
 						{
-							lstMdl[idx].wifi.isAuto = ((Operators.CompareString(fields[0], "C1", false) == 0) ? true : false);
+							lstMdl[idx].wifi.isAuto = Operators.CompareString(fields[0], "C1", false) == 0;
 						}
 						if (fields[4].Length > 0)
 						{
@@ -59,7 +59,7 @@ namespace IxdaFen
 							}
 						}
 					}
-					lstMdl[idx].network.isDhcp = ((Operators.CompareString(GetMidStr(lines[1], "DHCP=", " ").Trim(), "1", false) == 0) ? true : false);
+					lstMdl[idx].network.isDhcp = Operators.CompareString(GetMidStr(lines[1], "DHCP=", " ").Trim(), "1", false) == 0;
 					string mode = GetMidStr(lines[3].Trim(), "WM=", " ");
 					if (mode.Length > 0)
 					{
@@ -256,7 +256,7 @@ namespace IxdaFen
 				string[] lines = s.Split('\r');
 				if (lines.Length > 3)
 				{
-					aps = new AP_INFO[checked(lines.Length - 3 - 1 + 1)];
+					aps = new AP_INFO[lines.Length - 3];
 					int last = lines.Length - 3;
 					int i = 1;
 					while (true)
@@ -302,13 +302,13 @@ namespace IxdaFen
 				{
 					checked
 					{
-						if ((long)unchecked((ulong)(sum + (uint)b[i])) > 4294967295L)
+						if ((long)unchecked((ulong)(sum + b[i])) > 4294967295L)
 						{
-							sum = (uint)((long)unchecked((ulong)(sum + (uint)b[i])) - 4294967296L);
+							sum = (uint)((long)unchecked((ulong)(sum + b[i])) - 4294967296L);
 						}
 						else
 						{
-							sum += (uint)b[i];
+							sum += b[i];
 						}
 						if (i == last)
 						{
@@ -320,7 +320,7 @@ namespace IxdaFen
 				}
 				break;
 			}
-			sum = (uint)(~(int)sum);
+			sum = ~sum;
 			return sum;
 		}
 
@@ -330,12 +330,12 @@ namespace IxdaFen
 			if (isLittleEndian)
 			{
 				bytes[0] = checked((byte)(ii % 256));
-				bytes[1] = (byte)Math.Round(Math.Truncate((double)checked((int)ii) / 256.0));
+				bytes[1] = (byte)Math.Round(Math.Truncate(ii / 256.0));
 			}
 			else
 			{
 				bytes[1] = checked((byte)(ii % 256));
-				bytes[0] = (byte)Math.Round(Math.Truncate((double)checked((int)ii) / 256.0));
+				bytes[0] = (byte)Math.Round(Math.Truncate(ii / 256.0));
 			}
 			return bytes;
 		}
@@ -362,7 +362,7 @@ namespace IxdaFen
 
 		private int byteArrayToUint32(byte[] b, int index, bool isLittleEndian = true)
 		{
-			return unchecked(isLittleEndian ? ((int)(uint)Math.Round((double)(int)b[index + 3] * 16777216.0 + (double)(int)b[index + 2] * 65536.0 + (double)(int)b[index + 1] * 256.0 + (double)(int)b[index])) : ((int)(uint)Math.Round((double)(int)b[index] * 16777216.0 + (double)(int)b[index + 1] * 65536.0 + (double)(int)b[index + 2] * 256.0 + (double)(int)b[index + 3])));
+			return unchecked(isLittleEndian ? ((int)(uint)Math.Round(b[index + 3] * 16777216.0 + b[index + 2] * 65536.0 + b[index + 1] * 256.0 + b[index])) : ((int)(uint)Math.Round(b[index] * 16777216.0 + b[index + 1] * 65536.0 + b[index + 2] * 256.0 + b[index + 3])));
 		}
 
 		private int GetFreeSckIndex(int total)
@@ -441,14 +441,12 @@ namespace IxdaFen
 		{
 			byte[] result = null;
 			int len = bStr.Length;
-			result = new byte[checked(len - 1 + 1)];
+			result = new byte[len];
 			int i = 0;
 			while (i <= checked(len - 1))
 			{
-				int pos = i;
-				byte value = (byte)((uint)bStr[pos] ^ (uint)iKey);
-				result[pos] = value;
-				if (pos == checked(len - 1))
+				result[i] = (byte)(bStr[i] ^ iKey);
+				if (i == checked(len - 1))
 				{
 					break;
 				}
@@ -500,7 +498,7 @@ namespace IxdaFen
 		{
 			byte[] result = null;
 			int length = str.Length;
-			result = new byte[checked(length - 1 + 1)];
+			result = new byte[length];
 			int pos = 0;
 			int count = 0;
 			int value = 0;
@@ -523,7 +521,7 @@ namespace IxdaFen
 						int code = Strings.Asc(str.Substring(pos, 1));
 						if (code >= 48 && code <= 57)
 						{
-							value = (int)Math.Round((double)value + (double)(code - 48) * Math.Pow(10.0, checked(2.0 - (double)digit)));
+							value = (int)Math.Round(value + (code - 48) * Math.Pow(10.0, 2.0 - digit));
 						}
 						else if (code == 35)
 						{
@@ -559,11 +557,11 @@ namespace IxdaFen
 						int code = Strings.Asc(str.Substring(pos, 1).ToLower());
 						if (code >= 48 && code <= 57)
 						{
-							value = (int)Math.Round((double)value + (double)(code - 48) * Math.Pow(16.0, checked(1.0 - (double)digit)));
+							value = (int)Math.Round(value + (code - 48) * Math.Pow(16.0, 1.0 - digit));
 						}
 						else if (code >= 97 && code <= 102)
 						{
-							value = (int)Math.Round((double)value + (double)(code - 87) * Math.Pow(16.0, checked(1.0 - (double)digit)));
+							value = (int)Math.Round(value + (code - 87) * Math.Pow(16.0, 1.0 - digit));
 						}
 						else if (code == 36)
 						{
@@ -591,9 +589,8 @@ namespace IxdaFen
 					pos = checked(pos + 1);
 				}
 			}
-			object obj = result;
-			byte[] trimmed = new byte[checked(count - 1 + 1)];
-			result = (byte[])Utils.CopyArray((Array)obj, trimmed);
+			byte[] trimmed = new byte[count];
+			result = (byte[])Utils.CopyArray(result, trimmed);
 			return result;
 		}
 

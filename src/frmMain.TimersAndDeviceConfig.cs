@@ -20,7 +20,7 @@ namespace IxdaFen
                 if (this.srchCnt < MAX_SEARCH_RETRY)
                 {
                     this.SearchAll();
-                    this.srchCnt = (short)checked(this.srchCnt + (short)1);
+                    this.srchCnt = (short)checked(this.srchCnt + 1);
                     this.swSrch.Reset();
                     this.swSrch.Start();
                 }
@@ -28,7 +28,7 @@ namespace IxdaFen
                 {
                     this.swSrch.Reset();
                     this.swSrch.Stop();
-                    this.srchCnt = (short)0;
+                    this.srchCnt = 0;
                     this.EnableToolStripButton(this.tsbSrchAll, true);
                 }
             }
@@ -45,7 +45,7 @@ namespace IxdaFen
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+nstat=?\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
-                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                this.rsCnt[index] = checked((short)(this.rsCnt[index] + 1));
                                 break;
                             }
                             this.EnableToolStripButton(this.tsbSrchAll, true);
@@ -59,7 +59,7 @@ namespace IxdaFen
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("ati2\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
-                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                this.rsCnt[index] = checked((short)(this.rsCnt[index] + 1));
                                 break;
                             }
                             this.EnableToolStripButton(this.tsbSrchAll, true);
@@ -74,7 +74,7 @@ namespace IxdaFen
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at&v\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
-                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                this.rsCnt[index] = checked((short)(this.rsCnt[index] + 1));
                                 break;
                             }
                             this.EnableToolStripButton(this.tsbSrchAll, true);
@@ -89,7 +89,7 @@ namespace IxdaFen
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
-                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                this.rsCnt[index] = checked((short)(this.rsCnt[index] + 1));
                                 break;
                             }
                             this.EnableToolStripButton(this.tsbSrchAll, true);
@@ -103,7 +103,7 @@ namespace IxdaFen
                                 this.Sck[index].SendTo(this.xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), byte.MaxValue), this.Sck[index].RemoteEP);
                                 this.sw[index].Reset();
                                 this.sw[index].Start();
-                                this.rsCnt[index] = checked((short)((int)this.rsCnt[index] + 1));
+                                this.rsCnt[index] = checked((short)(this.rsCnt[index] + 1));
                                 break;
                             }
                             this.EnableToolStripButton(this.tsbSrchAll, true);
@@ -133,18 +133,18 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_AT_NDHCP:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, (object)"1", (object)"0")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, "1", "0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -155,7 +155,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -166,7 +166,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -177,40 +177,40 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_AT_K:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, (object)"1", (object)"0")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_AT_R:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, (object)"1", (object)"0")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_AT_NAUTO:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject((object)"at+nauto=", Interaction.IIf(this.cMdl.network.isServer, (object)"1", (object)"0")), (object)","), Interaction.IIf(this.cMdl.network.isTCP, (object)"1", (object)"0")), (object)","), (object)this.cMdl.network.rIp), (object)","), Interaction.IIf(this.cMdl.network.isServer, (object)this.cMdl.network.lPort.ToString(), (object)this.cMdl.network.rPort.ToString())));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -221,7 +221,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -232,7 +232,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -243,7 +243,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -254,7 +254,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -265,7 +265,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -276,7 +276,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -287,18 +287,18 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_AT_XDUM:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"at+xdum=", Interaction.IIf(this.cMdl.flgDebug, (object)"1", (object)"0")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -309,18 +309,18 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
                     case S_ATC:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject((object)"ATC", Interaction.IIf(this.cMdl.wifi.isAuto, (object)"1", (object)"0")));
+                            string message1 = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -331,7 +331,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -342,7 +342,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -353,7 +353,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -364,7 +364,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -375,7 +375,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -386,7 +386,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -397,7 +397,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -408,7 +408,7 @@ namespace IxdaFen
                             this.UdpUnicast(message1, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
-                            this.stCnt = checked((short)((int)this.stCnt + 1));
+                            this.stCnt = checked((short)(this.stCnt + 1));
                             break;
                         }
                         break;
@@ -449,7 +449,6 @@ namespace IxdaFen
             if (treeNode.Index != this.nCur)
             {
                 this.nCur = treeNode.Index;
-                frmMain frmMain = this;
                 object tag = treeNode.Tag;
                 BRIBERO_MODULE briberoModule1;
                 if (tag == null)
@@ -460,7 +459,7 @@ namespace IxdaFen
                 {
                     briberoModule1 = (BRIBERO_MODULE)tag;
                 }
-                frmMain.cMdl = briberoModule1;
+                this.cMdl = briberoModule1;
                 this.udpCmd.RemoteEP = this.cMdl.ipep;
                 if (Operators.CompareString(this.cMdl.wifi.mode, "0", false) == 0)
                     this.rbInfra.Checked = true;
@@ -563,7 +562,7 @@ namespace IxdaFen
                 }
                 this.lvAddAPs(this.lvAP, this.cMdl.APs, true);
                 if (this.cMdl.security.auth < 3)
-                    this.cboAuth.SelectedIndex = (int)this.cMdl.security.auth;
+                    this.cboAuth.SelectedIndex = this.cMdl.security.auth;
                 this.txtWPA.Text = this.cMdl.security.wpa;
                 this.txtWEP1.Text = this.cMdl.security.wep1;
                 this.txtWEP2.Text = this.cMdl.security.wep2;
@@ -585,7 +584,7 @@ namespace IxdaFen
                     this.cboEapInnerAuth.SelectedIndex = 1;
                 this.txtEapUsername.Text = this.cMdl.security.eap.userName;
                 this.txtEapPwd.Text = this.cMdl.security.eap.pwd;
-                this.cboRegDomain.SelectedIndex = (int)this.cMdl.wifi.regDomain;
+                this.cboRegDomain.SelectedIndex = this.cMdl.wifi.regDomain;
                 if (this.cMdl.wifi.isAuto)
                     this.chkAutoConn.Checked = true;
                 else
@@ -685,7 +684,7 @@ namespace IxdaFen
             int integer;
             if (!int.TryParse(text, out integer))
                 return;
-            if (integer < 0 | integer > (int)ushort.MaxValue)
+            if (integer < 0 | integer > ushort.MaxValue)
                 return;
             this.cMdl.network.lPort = integer;
         }
@@ -785,7 +784,7 @@ namespace IxdaFen
                 int integer;
                 if (!int.TryParse(text, out integer))
                     return;
-                if (integer < 0 | integer > (int)ushort.MaxValue)
+                if (integer < 0 | integer > ushort.MaxValue)
                     return;
                 this.cMdl.network.rPort = integer;
             }

@@ -29,9 +29,9 @@ namespace IxdaFen {
                             return;
                         }
                         this.fAllLen = (((this.fWlanLen + this.fApp0Len) + this.fApp1Len) + 87);
-                        this.fWlanBuf = new byte[((this.fWlanLen - 1) + 1)];
-                        this.fApp0Buf = new byte[((this.fApp0Len - 1) + 1)];
-                        this.fApp1Buf = new byte[((this.fApp1Len - 1) + 1)];
+                        this.fWlanBuf = new byte[this.fWlanLen];
+                        this.fApp0Buf = new byte[this.fApp0Len];
+                        this.fApp1Buf = new byte[this.fApp1Len];
                         Array.ConstrainedCopy(this.fAllBuf, 0x20, this.fWlanBuf, 0, this.fWlanLen);
                         Array.ConstrainedCopy(this.fAllBuf, (0x20 + this.fWlanLen), this.fApp0Buf, 0, this.fApp0Len);
                         Array.ConstrainedCopy(this.fAllBuf, ((0x20 + this.fWlanLen) + this.fApp0Len), this.fApp1Buf, 0, this.fApp1Len);
@@ -147,11 +147,9 @@ namespace IxdaFen {
                         break;
                     case STATE_PROFILE:
                         this.sProfile[index] = (this.sProfile[index] + strData);
-                        string checkText = "";
-                        checkText = this.sProfile[index].Substring((this.sProfile[index].Length - 4), 4);
+                        string checkText = this.sProfile[index].Substring((this.sProfile[index].Length - 4), 4);
                         if (string.Compare(checkText, RET_OK, false) == 0) {
-                            string settingText = "";
-                            settingText = this.GetMidStr(this.sProfile[index], "ACTIVE PROFILE", "\r\n\r\n").Trim();
+                            string settingText = this.GetMidStr(this.sProfile[index], "ACTIVE PROFILE", "\r\n\r\n").Trim();
                             this.parseProfile(settingText, index);
                             curState[index] = STATE_APSCAN;
                             Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+ws=,,,10\r\n"), byte.MaxValue), RemoteEP);
@@ -180,12 +178,11 @@ namespace IxdaFen {
                         string regDomainState;
                         if ((strData.Length > 0)) {
                             regDomainState = this.GetMidStr(strData, "=", RET_OK).Trim();
-                            string TVAR = regDomainState;
-                            if ((TVAR == "FCC")) {
+                            if ((regDomainState == "FCC")) {
                                 this.lstMdl[index].wifi.regDomain = 0;
-                            } else if ((TVAR == "ETSI")) {
+                            } else if ((regDomainState == "ETSI")) {
                                 this.lstMdl[index].wifi.regDomain = 1;
-                            } else if ((TVAR == "TELEC")) {
+                            } else if ((regDomainState == "TELEC")) {
                                 this.lstMdl[index].wifi.regDomain = 2;
                             } else {
                                 this.lstMdl[index].wifi.regDomain = 1;

@@ -534,17 +534,14 @@ namespace IxdaFen
             {
                 case "WLAN":
                     fCurLen = fWlanLen;
-                    fCurbuf = new byte[fWlanLen];
                     fCurbuf = fWlanBuf;
                     break;
                 case "APP0":
                     fCurLen = fApp0Len;
-                    fCurbuf = new byte[fApp0Len];
                     fCurbuf = fApp0Buf;
                     break;
                 case ("APP1"):
                     fCurLen = fApp1Len;
-                    fCurbuf = new byte[fApp1Len];
                     fCurbuf = fApp1Buf;
                     break;
             }
@@ -648,11 +645,11 @@ namespace IxdaFen
                 Thread.Sleep(200);
                 isFirstData = false;
                 SendFirstPacket(fState, 0, RemoteEP);
-                SetTvNodeText(tv, sNd, cMdl.network.mac + "(" + Math.Truncate((double)(iUpLen * 100) / (double)fAllLen).ToString() + "%-FW-UP)");
+                SetTvNodeText(tv, sNd, cMdl.network.mac + "(" + Math.Truncate((double)(iUpLen * 100) / fAllLen).ToString() + "%-FW-UP)");
             }
             else
             {
-                SetTvNodeText(tv, sNd, cMdl.network.mac + "(" + Math.Truncate((double)(iUpLen * 100) / (double)fAllLen).ToString() + "%-FW-UP)");
+                SetTvNodeText(tv, sNd, cMdl.network.mac + "(" + Math.Truncate((double)(iUpLen * 100) / fAllLen).ToString() + "%-FW-UP)");
                 swFW.Reset();
                 swFW.Start();
 
