@@ -537,21 +537,21 @@ namespace IxdaFen
 				{
 					return "";
 				} else {
-					var tmpStr1 = source.Substring(sIdx + sFlg.Length, source.Length - sIdx - sFlg.Length);
+					var afterStart = source.Substring(sIdx + sFlg.Length, source.Length - sIdx - sFlg.Length);
 					int eIdx = 0;
 					if (eFlg.Length > 0)
 					{
-						eIdx = tmpStr1.IndexOf(eFlg);
+						eIdx = afterStart.IndexOf(eFlg);
 					}
 					else
 					{
-						eIdx = tmpStr1.Length;
+						eIdx = afterStart.Length;
 					}
 					if (eIdx < 0)
 					{
 						return "";
 					} else {
-						return tmpStr1.Substring(0, eIdx);
+						return afterStart.Substring(0, eIdx);
 					}
 				}
 			} else {

@@ -12,12 +12,12 @@ namespace IxdaFen
 	{
 		private void udpUni_DataArrival(int len, byte[] dat, IPEndPoint RemoteEP, int index)
 		{
-			byte[] array = this.xorCipher(dat, byte.MaxValue);
-			if (array[array.Length - 1] == 0)
+			byte[] byteData = this.xorCipher(dat, byte.MaxValue);
+			if (byteData[byteData.Length - 1] == 0)
 			{
-				array[array.Length - 1] = 13;
+				byteData[byteData.Length - 1] = 13;
 			}
-			string text = Encoding.ASCII.GetString(array).Trim();
+			string text = Encoding.ASCII.GetString(byteData).Trim();
 			if (text.Length > 0)
 			{
 				this.stCnt = 0;
@@ -44,13 +44,13 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string[] array2 = text.Split(new char[]
+						string[] lines = text.Split(new char[]
 						{
 							'\r'
 						});
-						if (array2.Length > 1 && array2[1].Length > 0)
+						if (lines.Length > 1 && lines[1].Length > 0)
 						{
-							string ipAddr = array2[1].Split(new char[]
+							string ipAddr = lines[1].Split(new char[]
 							{
 								':'
 							})[0].Trim();
@@ -102,17 +102,17 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string[] array3 = text.Split(new char[]
+						string[] lines = text.Split(new char[]
 						{
 							'\r'
 						});
-						if (array3.Length > 1 && array3[1].Length > 0)
+						if (lines.Length > 1 && lines[1].Length > 0)
 						{
-							string ipAddr2 = array3[1].Split(new char[]
+							string ipAddr = lines[1].Split(new char[]
 							{
 								':'
 							})[0].Trim();
-							this.cMdl.ipep.Address = IPAddress.Parse(ipAddr2);
+							this.cMdl.ipep.Address = IPAddress.Parse(ipAddr);
 							this.udpUni.RemoteEP = this.cMdl.ipep;
 						}
 						string cmdAtDnsSet = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
@@ -518,8 +518,8 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string cmdAtWauto = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
-						this.UdpUnicast(cmdAtWauto, this.udpUni);
+						string cmdAtC = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
+						this.UdpUnicast(cmdAtC, this.udpUni);
 						this.setState = S_ATC;
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -535,7 +535,7 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string cmdAtWregdomain = string.Concat(new string[]
+						string cmdAtWauto = string.Concat(new string[]
 						{
 							"at+wauto=",
 							this.cMdl.wifi.autoMode,
@@ -546,7 +546,7 @@ namespace IxdaFen
 							",",
 							this.cMdl.wifi.autoChnl
 						});
-						this.UdpUnicast(cmdAtWregdomain, this.udpUni);
+						this.UdpUnicast(cmdAtWauto, this.udpUni);
 						this.setState = S_AT_WAUTO;
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -562,8 +562,8 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string cmdAtS = "ats0=" + this.cMdl.uart.s0;
-						this.UdpUnicast(cmdAtS, this.udpUni);
+						string cmdAtS0 = "ats0=" + this.cMdl.uart.s0;
+						this.UdpUnicast(cmdAtS0, this.udpUni);
 						this.setState = S_ATS0;
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -579,8 +579,8 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string cmdAtS2 = "ats1=" + this.cMdl.uart.s1;
-						this.UdpUnicast(cmdAtS2, this.udpUni);
+						string cmdAtS1 = "ats1=" + this.cMdl.uart.s1;
+						this.UdpUnicast(cmdAtS1, this.udpUni);
 						this.setState = S_ATS1;
 						this.swSet.Reset();
 						this.swSet.Start();
@@ -596,8 +596,8 @@ namespace IxdaFen
 				{
 					if (text.IndexOf("OK") >= 0)
 					{
-						string cmdAtS3 = "ats2=" + this.cMdl.uart.s2;
-						this.UdpUnicast(cmdAtS3, this.udpUni);
+						string cmdAtS2 = "ats2=" + this.cMdl.uart.s2;
+						this.UdpUnicast(cmdAtS2, this.udpUni);
 						this.setState = S_ATS2;
 						this.swSet.Reset();
 						this.swSet.Start();

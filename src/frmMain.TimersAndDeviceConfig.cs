@@ -129,8 +129,8 @@ namespace IxdaFen
                     case S_AT_WM:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wm=" + this.cMdl.wifi.mode;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wm=" + this.cMdl.wifi.mode;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -140,8 +140,8 @@ namespace IxdaFen
                     case S_AT_NDHCP:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, "1", "0")));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject("at+ndhcp=", Interaction.IIf(this.cMdl.network.isDhcp, "1", "0")));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -151,8 +151,8 @@ namespace IxdaFen
                     case S_AT_NSET:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+nset=" + this.cMdl.network.lIp + "," + this.cMdl.network.subnet + "," + this.cMdl.network.gateway;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+nset=" + this.cMdl.network.lIp + "," + this.cMdl.network.subnet + "," + this.cMdl.network.gateway;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -162,8 +162,8 @@ namespace IxdaFen
                     case S_AT_DNSSET:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+dnsset=" + this.cMdl.network.dns1 + "," + this.cMdl.network.dns2;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -173,8 +173,8 @@ namespace IxdaFen
                     case S_ATB:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "atb=" + this.cMdl.uart.baudrate + "," + this.cMdl.uart.databit + "," + this.cMdl.uart.parity.ToLower() + "," + this.cMdl.uart.stopbit;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "atb=" + this.cMdl.uart.baudrate + "," + this.cMdl.uart.databit + "," + this.cMdl.uart.parity.ToLower() + "," + this.cMdl.uart.stopbit;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -184,8 +184,8 @@ namespace IxdaFen
                     case S_AT_K:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject("at&k", Interaction.IIf(this.cMdl.uart.softwareFlowControl, "1", "0")));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -195,8 +195,8 @@ namespace IxdaFen
                     case S_AT_R:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject("at&r", Interaction.IIf(this.cMdl.uart.hardwareFlowControl, "1", "0")));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -206,8 +206,8 @@ namespace IxdaFen
                     case S_AT_NAUTO:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("at+nauto=", Interaction.IIf(this.cMdl.network.isServer, "1", "0")), ","), Interaction.IIf(this.cMdl.network.isTCP, "1", "0")), ","), this.cMdl.network.rIp), ","), Interaction.IIf(this.cMdl.network.isServer, this.cMdl.network.lPort.ToString(), this.cMdl.network.rPort.ToString())));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -217,8 +217,8 @@ namespace IxdaFen
                     case S_AT_WAUTH:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wauth=" + Conversions.ToString(this.cMdl.security.auth);
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -228,8 +228,8 @@ namespace IxdaFen
                     case S_AT_WWPA:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wwpa=" + this.cMdl.security.wpa;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wwpa=" + this.cMdl.security.wpa;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -239,8 +239,8 @@ namespace IxdaFen
                     case S_AT_WWEP1:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wwep1=" + this.cMdl.security.wep1;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wwep1=" + this.cMdl.security.wep1;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -250,8 +250,8 @@ namespace IxdaFen
                     case S_AT_WWEP2:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wwep2=" + this.cMdl.security.wep2;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wwep2=" + this.cMdl.security.wep2;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -261,8 +261,8 @@ namespace IxdaFen
                     case S_AT_WWEP3:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wwep3=" + this.cMdl.security.wep3;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wwep3=" + this.cMdl.security.wep3;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -272,8 +272,8 @@ namespace IxdaFen
                     case S_AT_WWEP4:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wwep4=" + this.cMdl.security.wep4;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wwep4=" + this.cMdl.security.wep4;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -283,8 +283,8 @@ namespace IxdaFen
                     case S_AT_WEAPCONF:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+weapconf=" + this.cMdl.security.eap.outerAuth + "," + this.cMdl.security.eap.InnerAuth + "," + this.cMdl.security.eap.userName + "," + this.cMdl.security.eap.pwd;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+weapconf=" + this.cMdl.security.eap.outerAuth + "," + this.cMdl.security.eap.InnerAuth + "," + this.cMdl.security.eap.userName + "," + this.cMdl.security.eap.pwd;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -294,8 +294,8 @@ namespace IxdaFen
                     case S_AT_XDUM:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject("at+xdum=", Interaction.IIf(this.cMdl.flgDebug, "1", "0")));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -305,8 +305,8 @@ namespace IxdaFen
                     case S_AT_WREGDOMAIN:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wregdomain=" + this.cMdl.wifi.regDomain.ToString();
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -316,8 +316,8 @@ namespace IxdaFen
                     case S_ATC:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = Conversions.ToString(Operators.ConcatenateObject("ATC", Interaction.IIf(this.cMdl.wifi.isAuto, "1", "0")));
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -327,8 +327,8 @@ namespace IxdaFen
                     case S_AT_WAUTO:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at+wauto=" + this.cMdl.wifi.autoMode + "," + this.cMdl.wifi.autoSsid + "," + this.cMdl.wifi.autoBssid + "," + this.cMdl.wifi.autoChnl;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at+wauto=" + this.cMdl.wifi.autoMode + "," + this.cMdl.wifi.autoSsid + "," + this.cMdl.wifi.autoBssid + "," + this.cMdl.wifi.autoChnl;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -338,8 +338,8 @@ namespace IxdaFen
                     case S_ATS0:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "ats0=" + this.cMdl.uart.s0;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "ats0=" + this.cMdl.uart.s0;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -349,8 +349,8 @@ namespace IxdaFen
                     case S_ATS1:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "ats1=" + this.cMdl.uart.s1;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "ats1=" + this.cMdl.uart.s1;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -360,8 +360,8 @@ namespace IxdaFen
                     case S_ATS2:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "ats2=" + this.cMdl.uart.s2;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "ats2=" + this.cMdl.uart.s2;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -371,8 +371,8 @@ namespace IxdaFen
                     case S_ATS4:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "ats4=" + this.cMdl.uart.s4;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "ats4=" + this.cMdl.uart.s4;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -382,8 +382,8 @@ namespace IxdaFen
                     case S_ATS5:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "ats5=" + this.cMdl.uart.s5;
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "ats5=" + this.cMdl.uart.s5;
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -393,8 +393,8 @@ namespace IxdaFen
                     case S_ATW:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at&w0";
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at&w0";
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -404,8 +404,8 @@ namespace IxdaFen
                     case S_ATY:
                         if (this.stCnt < MAX_RESEND_CNT)
                         {
-                            string message1 = "at&y0";
-                            this.UdpUnicast(message1, this.udpUni);
+                            string cmd = "at&y0";
+                            this.UdpUnicast(cmd, this.udpUni);
                             this.swSet.Reset();
                             this.swSet.Start();
                             this.stCnt = checked((short)(this.stCnt + 1));
@@ -418,7 +418,7 @@ namespace IxdaFen
 
         private void tv_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            BRIBERO_MODULE briberoModule = default(BRIBERO_MODULE);
+            BRIBERO_MODULE emptyModule = default(BRIBERO_MODULE);
             int level = this.tv.SelectedNode.Level;
             TreeNode treeNode = null;
             this.btnSetAutoAP.Enabled = false;
@@ -450,16 +450,16 @@ namespace IxdaFen
             {
                 this.nCur = treeNode.Index;
                 object tag = treeNode.Tag;
-                BRIBERO_MODULE briberoModule1;
+                BRIBERO_MODULE mdl;
                 if (tag == null)
                 {
-                    briberoModule1 = briberoModule;
+                    mdl = emptyModule;
                 }
                 else
                 {
-                    briberoModule1 = (BRIBERO_MODULE)tag;
+                    mdl = (BRIBERO_MODULE)tag;
                 }
-                this.cMdl = briberoModule1;
+                this.cMdl = mdl;
                 this.udpCmd.RemoteEP = this.cMdl.ipep;
                 if (Operators.CompareString(this.cMdl.wifi.mode, "0", false) == 0)
                     this.rbInfra.Checked = true;
@@ -492,12 +492,12 @@ namespace IxdaFen
                     this.cboBaud.SelectedIndex = 3;
                 else if (Operators.CompareString(baudrate, "230400", false) == 0)
                     this.cboBaud.SelectedIndex = 4;
-                string lcs1 = this.cMdl.uart.parity.ToLower();
-                if (Operators.CompareString(lcs1, "n", false) == 0)
+                string parity = this.cMdl.uart.parity.ToLower();
+                if (Operators.CompareString(parity, "n", false) == 0)
                     this.cboParity.SelectedIndex = 0;
-                else if (Operators.CompareString(lcs1, "e", false) == 0)
+                else if (Operators.CompareString(parity, "e", false) == 0)
                     this.cboParity.SelectedIndex = 1;
-                else if (Operators.CompareString(lcs1, "o", false) == 0)
+                else if (Operators.CompareString(parity, "o", false) == 0)
                     this.cboParity.SelectedIndex = 2;
                 else
                     this.cboParity.SelectedIndex = 0;
@@ -681,12 +681,12 @@ namespace IxdaFen
             string text = this.txtLP.Text;
             if (text.Length <= 0)
                 return;
-            int integer;
-            if (!int.TryParse(text, out integer))
+            int port;
+            if (!int.TryParse(text, out port))
                 return;
-            if (integer < 0 | integer > ushort.MaxValue)
+            if (port < 0 | port > ushort.MaxValue)
                 return;
-            this.cMdl.network.lPort = integer;
+            this.cMdl.network.lPort = port;
         }
 
         private void txtSubnet_TextChanged(object sender, EventArgs e)
@@ -781,12 +781,12 @@ namespace IxdaFen
             string text = this.txtRp.Text;
             if (text.Length > 0)
             {
-                int integer;
-                if (!int.TryParse(text, out integer))
+                int port;
+                if (!int.TryParse(text, out port))
                     return;
-                if (integer < 0 | integer > ushort.MaxValue)
+                if (port < 0 | port > ushort.MaxValue)
                     return;
-                this.cMdl.network.rPort = integer;
+                this.cMdl.network.rPort = port;
             }
             else
                 this.cMdl.network.rPort = 0;

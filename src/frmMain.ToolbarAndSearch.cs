@@ -38,7 +38,7 @@ namespace IxdaFen {
                         this.chkSumWlan = this.CalcChkSum(this.fWlanBuf);
                         this.chkSumApp0 = this.CalcChkSum(this.fApp0Buf);
                         this.chkSumApp1 = this.CalcChkSum(this.fApp1Buf);
-                        string scanApIp = this.GetSameSubnetIP(this.cMdl.ipep.Address.ToString());
+                        string localIp = this.GetSameSubnetIP(this.cMdl.ipep.Address.ToString());
                         this.fState = "APP0";
                         this.fCurLen = 0;
                         this.isCpySeqSent = false;
@@ -56,7 +56,7 @@ namespace IxdaFen {
                         this.swFW.Reset();
                         this.swFW.Start();
                         this.stCnt = 0;
-                        FwUpload(scanApIp, lPort, rPort);
+                        FwUpload(localIp, lPort, rPort);
                         SetTvNodeText(this.tv, this.sNd, (this.cMdl.network.mac + "(FW-UP-STARTED)"));
                         this.HiHdr = default(HI_HDR);
                         this.HiHdr.unknown = 5;
@@ -162,9 +162,9 @@ namespace IxdaFen {
                         break;
                     case STATE_APSCAN:
                         this.sAP[index] = (this.sAP[index] + strData);
-                        string tmpST1 = this.sAP[index].Substring((this.sAP[index].Length - 4), 4);
-                        string tmpST2 = this.sAP[index].Substring(0, 5);
-                        if (((string.Compare(tmpST1, RET_OK, false) == 0) & (string.Compare(tmpST2, "BSSID", false) == 0))) {
+                        string endText = this.sAP[index].Substring((this.sAP[index].Length - 4), 4);
+                        string startText = this.sAP[index].Substring(0, 5);
+                        if (((string.Compare(endText, RET_OK, false) == 0) & (string.Compare(startText, "BSSID", false) == 0))) {
                             this.lstMdl[index].APs = this.parseAPs(sAP[index]);
                             this.curState[index] = STATE_REGDOMAIN;
                             this.Sck[index].SendTo(xorCipher(Encoding.ASCII.GetBytes("at+wregdomain=?\r\n"), byte.MaxValue), RemoteEP);

@@ -367,8 +367,8 @@ namespace IxdaFen
             udpApScan.isBroadcast = false;
             udpApScan.Bind(0);
             udpApScan.RemoteEP = cMdl.ipep;
-            string strData = ("at+ws=,,,100");
-            UdpUnicast(strData, udpApScan);
+            string cmd = "at+ws=,,,100";
+            UdpUnicast(cmd, udpApScan);
             clickedBtn = "apscan";
         }
         
@@ -480,8 +480,8 @@ namespace IxdaFen
                         if (stCnt < MAX_RESEND_CNT)
                         {
                             stCnt += 1;
-                            string strData = ("at&f");
-                            UdpUnicast(strData, udpApScan);
+                            string cmd = "at&f";
+                            UdpUnicast(cmd, udpApScan);
                         }
                         break;
                     case S_FW_UPLOAD:
@@ -489,8 +489,8 @@ namespace IxdaFen
                         if (stCnt < MAX_RESEND_CNT)
                         {
                             stCnt += 1;
-                            string nScip = GetSameSubnetIP(cMdl.ipep.Address.ToString());
-                            FwUpload(nScip, lPort, rPort);
+                            string localIp = GetSameSubnetIP(cMdl.ipep.Address.ToString());
+                            FwUpload(localIp, lPort, rPort);
                         }
                         break;
                     case S_FW_UPLOADING:
@@ -732,14 +732,14 @@ namespace IxdaFen
                                         iOffset = 0;
                                         isCpySeqSent = false;
                                         fState = "APP1";
-                                        Thread.Sleep(SEARCH_ALL_TIMEOUT);
+                                        Thread.Sleep(2000);
                                         SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == byte.MaxValue, 0, ackMsg.SeqNbr + 1)), RemoteEP);
                                         break;
                                     case "APP1":
                                         iOffset = 0;
                                         isCpySeqSent = false;
                                         fState = "WLAN";
-                                        Thread.Sleep(SEARCH_ALL_TIMEOUT);
+                                        Thread.Sleep(2000);
                                         SendFirstPacket(fState, Conversions.ToByte(Interaction.IIf(ackMsg.SeqNbr == byte.MaxValue, 0, ackMsg.SeqNbr + 1)), RemoteEP);
                                         break;
                                 }
